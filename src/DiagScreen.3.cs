@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using UART_NET;
 using System.IO;
 using System.Threading;
-using Iocomp.Instrumentation.WF2005.Common;
 
 namespace iSN71xMRTUUtility
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using UART_NET;                                         //因為要使用UART.dll，所以一定要載入。
 using Iocomp.Instrumentation.Plotting;                  //Plot要用到。
-using Iocomp.Instrumentation.Plotting.WinForms;
 
 using System.Collections.Generic;   //建立Dictionary<,>物件　需要使用到的物件
 

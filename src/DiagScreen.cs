@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Iocomp.Instrumentation.Plotting;
 
-using UART;
+using UART_NET;
 
 namespace iSN71xMRTUUtility
 {
@@ -23,6 +23,7 @@ namespace iSN71xMRTUUtility
         byte[] CRC16 = new byte[2];
         byte cmdLenth = 0;
         byte LenBased = 2;
+        const byte rd_input_register = 0x04;
         UInt16 RxRawDatalen = 0;
         int RxDatalen = 0;
         bool StopScan = false;

@@ -65,6 +65,28 @@ namespace iSN71xMRTUUtility
         }
 
     }
+    public class TUdpSocketHoster
+    {
+        private int udpPort;
+
+        public TUdpSocketHoster(int port)
+        {
+            udpPort = port;
+        }
+    }
+    public class UDPPacketBuffer
+    {
+        public byte[] Data;
+        public string IP;
+        public int Port;
+
+        public UDPPacketBuffer(byte[] data, string ip, int port)
+        {
+            Data = data;
+            IP = ip;
+            Port = port;
+        }
+    }
     public class COMPar
     {
         public byte ComPort;
@@ -147,7 +169,8 @@ namespace iSN71xMRTUUtility
                 // The timeout is converted from milliseconds to the microseconds Poll expects, for
                 // example 5000 ms becomes 5,000,000 µs.
                 var microSecTimeout = timeoutMs * 1000;
-                if (!socket.Poll(microSecTimeout, SelectMode.SelectWrite))
+                // A refused connect also polls writable under Mono, so Connected tells it apart.
+                if (!socket.Poll(microSecTimeout, SelectMode.SelectWrite) || !socket.Connected)
                 {
                     socket.Close();
                     throw new Exception("Fail to connect with the module.");
