@@ -683,6 +683,12 @@ namespace iSN71xMRTUUtility
 
                 progressBar.Value = progressBar.Maximum;
             }
+            // Mono's grid does not follow the binding to its first row as Windows' does, and Last
+            // Connection opens the current row.
+            if (dgvDeviceList.CurrentRow == null && dgvDeviceList.Rows.Count > 0)
+            {
+                dgvDeviceList.CurrentCell = dgvDeviceList.Rows[0].Cells[0];
+            }
             if (PortOpen)
             {
                 UART.Close_Com(COM.ComPort);
@@ -850,6 +856,8 @@ namespace iSN71xMRTUUtility
                 // name does nothing.
                 if (tmpProductName.Equals("iSN-711-MRTU") || tmpProductName.Equals("iSN-713-MRTU") || tmpProductName.Equals("iSN-701X-mA") || tmpProductName.Equals("iSN-701X"))
                 {
+                    // The titles below show the address, so it is read from the row first.
+                    DP.Address = Convert.ToByte(dgvDeviceList.CurrentRow.Cells[1].Value.ToString());
                     FormDiagScreen = new DiagScreen(DP);
                     if (tmpProductName.Equals("iSN-711-MRTU"))
                     {
@@ -873,7 +881,6 @@ namespace iSN71xMRTUUtility
                     }
                     DP.ComPort = COM.ComPort;
                     DP.Timeout = COM.Timeout;
-                    DP.Address = Convert.ToByte(dgvDeviceList.CurrentRow.Cells[1].Value.ToString());
 
                     string tmpBaudrate = dgvDeviceList.CurrentRow.Cells[2].Value.ToString();
                     DP.Baudrate = Convert.ToUInt32(tmpBaudrate);

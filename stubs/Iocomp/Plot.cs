@@ -252,7 +252,7 @@ namespace Iocomp.Instrumentation.Plotting
                 {
                     using (Brush brush = new SolidBrush(Channels[c].Color))
                     {
-                        g.DrawString(Channels[c].Name, Font, brush, area.Left + 4, area.Top + 4 + c * Font.Height);
+                        g.DrawString(Channels[c].Name, Font, brush, area.Right - g.MeasureString(Channels[c].Name, Font).Width - 4, area.Top + 4 + c * Font.Height);
                     }
                 }
             }
