@@ -1102,7 +1102,7 @@ namespace iSN71xMRTUUtility
             this.gB_Dis_X.Size = new System.Drawing.Size(100, 110);
             this.gB_Dis_X.TabIndex = 2;
             this.gB_Dis_X.TabStop = false;
-            this.gB_Dis_X.Text = "Displacement P-P";
+            this.gB_Dis_X.Text = "Displ. P-P";
             // 
             // tbDis_P2P
             // 
@@ -1382,7 +1382,7 @@ namespace iSN71xMRTUUtility
             this.gB_Dis_Y.Size = new System.Drawing.Size(100, 110);
             this.gB_Dis_Y.TabIndex = 2;
             this.gB_Dis_Y.TabStop = false;
-            this.gB_Dis_Y.Text = "Displacement P-P";
+            this.gB_Dis_Y.Text = "Displ. P-P";
             // 
             // tbDisY_P2P
             // 
@@ -1662,7 +1662,7 @@ namespace iSN71xMRTUUtility
             this.gB_Dis_Z.Size = new System.Drawing.Size(100, 110);
             this.gB_Dis_Z.TabIndex = 2;
             this.gB_Dis_Z.TabStop = false;
-            this.gB_Dis_Z.Text = "Displacement P-P";
+            this.gB_Dis_Z.Text = "Displ. P-P";
             // 
             // tbDisZ_P2P
             // 
