@@ -74,6 +74,11 @@ namespace iSN71xMRTUUtility.Tests
             return registers.Skip(first).Take(count).Select(v => v.ToString()).ToArray();
         }
 
+        private static int Points(PlotChannel channel)
+        {
+            return Ui.Get<List<PointF>>(channel, "Points").Count;
+        }
+
         private static void Configure(DiagScreen screen)
         {
             Get<TabControl>(screen, "tabControlMain").SelectedTab = Get<TabPage>(screen, "tabPageConfig");
@@ -86,7 +91,7 @@ namespace iSN71xMRTUUtility.Tests
             Assert.Equal(Registers(Module(1).Input, 22, 6), Boxes(screen, ""));
             Assert.Equal(Registers(Module(1).Input, 162, 6), Boxes(screen, "Y"));
             Assert.Equal(Registers(Module(1).Input, 302, 6), Boxes(screen, "Z"));
-            Assert.Equal(1, Get<Plot>(screen, "plotZ_Par").Channels[0].Count);
+            Assert.Equal(1, Points(Get<Plot>(screen, "plotZ_Par").Channels[0]));
             Assert.Equal("Velocity(\u03bcm/s)", Get<Plot>(screen, "plotX_Par").YAxes[0].TitleText);
 
             screen = OpenPolled("iSN-711-MRTU", 2, 2.00);
@@ -134,14 +139,14 @@ namespace iSN71xMRTUUtility.Tests
             DiagScreen screen = OpenPolled("iSN-713-MRTU", 1, 2.00);
             Ui.Tick(Get<Timer>(screen, "timerVIBParReqCmd"));
             Plot plot = Get<Plot>(screen, "plotX_Par");
-            Assert.Equal(2, plot.Channels[0].Count);
-            Assert.Equal(0, plot.Channels[2].Count);
+            Assert.Equal(2, Points(plot.Channels[0]));
+            Assert.Equal(0, Points(plot.Channels[2]));
 
             Get<ComboBox>(screen, "cbxParameterType").SelectedIndex = 0;
             Ui.Tick(Get<Timer>(screen, "timerVIBParReqCmd"));
 
             Assert.Equal("Acceleration(mg)", plot.YAxes[0].TitleText);
-            Assert.Equal(new[] { 1, 1, 1 }, new[] { plot.Channels[0].Count, plot.Channels[1].Count, plot.Channels[2].Count });
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { Points(plot.Channels[0]), Points(plot.Channels[1]), Points(plot.Channels[2]) });
             Assert.Equal("MAX", Get<Label>(screen, "lb_max_x").Text);
         }
 
@@ -161,7 +166,7 @@ namespace iSN71xMRTUUtility.Tests
                 Assert.Equal(Registers(input, velocity + 20, 5), Enumerable.Range(1, 5).Select(i => Get<TextBox>(screen, "tbAmp" + axis.Item1 + "_" + i).Text));
                 Assert.Equal("\u03bcm/s", Get<Label>(screen, "lbUnit" + axis.Item1 + "_5").Text);
             }
-            Assert.Equal(20, Get<Plot>(screen, "plotY").Channels[1].Count);
+            Assert.Equal(20, Points(Get<Plot>(screen, "plotY").Channels[1]));
 
             Get<ComboBox>(screen, "cbxSpectrumType").SelectedIndex = 0;
             Ui.Tick(Get<Timer>(screen, "timerVIBFFTReqCmd"));
@@ -174,7 +179,7 @@ namespace iSN71xMRTUUtility.Tests
             Assert.Equal(Registers(Module(5).Input, 46, 5), Enumerable.Range(1, 5).Select(i => Get<TextBox>(screen, "tbFreqY_" + i).Text));
             Assert.Equal(Registers(Module(5).Input, 56, 5), Enumerable.Range(1, 5).Select(i => Get<TextBox>(screen, "tbAmpY_" + i).Text));
             Assert.False(Get<ComboBox>(screen, "cbxSpectrumType").Enabled);
-            Assert.Equal(10, Get<Plot>(screen, "plotZ").Channels[1].Count);
+            Assert.Equal(10, Points(Get<Plot>(screen, "plotZ").Channels[1]));
         }
 
         [Fact]

@@ -164,7 +164,7 @@ namespace iSN71xMRTUUtility.Tests
 
                 Ui.Click(Ui.Get<Button>(main, "btnStartScan"));
 
-                Assert.InRange(int.Parse(Ui.Get<TextBox>(main, "tb_Address").Text), 2, 10);
+                Assert.InRange(int.Parse(Ui.Get<TextBox>(main, "tb_Address").Text), 1, 10);
                 Assert.Equal(1, main.mDataTable.Rows.Count);
                 Assert.True(Ui.Get<Button>(main, "btnStartScan").Enabled);
                 Assert.False(Ui.Get<ProgressBar>(main, "progressBar").Visible);

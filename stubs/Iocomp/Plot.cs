@@ -93,11 +93,6 @@ namespace Iocomp.Instrumentation.Plotting
         public Color Color { get; }
         public bool IsBar { get; }
 
-        public int Count
-        {
-            get { return Points.Count; }
-        }
-
         public void AddXY(double x, double y)
         {
             Points.Add(new PointF((float)x, (float)y));
