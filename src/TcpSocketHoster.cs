@@ -76,15 +76,15 @@ namespace iSN71xMRTUUtility
     }
     public class UDPPacketBuffer
     {
-        public byte[] Data;
-        public string IP;
-        public int Port;
+        private byte[] udpData;
+        private string udpIP;
+        private int udpPort;
 
         public UDPPacketBuffer(byte[] data, string ip, int port)
         {
-            Data = data;
-            IP = ip;
-            Port = port;
+            udpData = data;
+            udpIP = ip;
+            udpPort = port;
         }
     }
     public class COMPar
