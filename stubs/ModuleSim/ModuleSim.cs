@@ -35,21 +35,20 @@ namespace ModuleSim
             for (int axis = 0; axis < 3; axis++)
             {
                 Measure(axis);
-                for (int i = 0; i < (NewLayout ? 60 : 10); i++)
+                // Peaks at fixed frequencies: the new layout holds 20 for each of acceleration,
+                // velocity and displacement, in tenths of a hertz; the old one 10, in hertz.
+                for (int type = 0; NewLayout && type < 3; type++)
                 {
-                    // Peaks at fixed frequencies: the new layout holds 20 for each of acceleration,
-                    // velocity and displacement, in tenths of a hertz; the old one 10 in hertz.
-                    int type = i / 20, peak = i % 20;
-                    if (NewLayout)
+                    for (int peak = 0; peak < 20; peak++)
                     {
                         Input[30 + 140 * axis + 40 * type + peak] = (ushort)((peak + 1) * 125 + 10 * axis);
                         Input[50 + 140 * axis + 40 * type + peak] = (ushort)((20 - peak) * 10 * (type + 1) + axis);
                     }
-                    else
-                    {
-                        Input[16 + 30 * axis + i] = (ushort)((i + 1) * 25 + axis);
-                        Input[26 + 30 * axis + i] = (ushort)((10 - i) * 40 + axis);
-                    }
+                }
+                for (int peak = 0; !NewLayout && peak < 10; peak++)
+                {
+                    Input[16 + 30 * axis + peak] = (ushort)((peak + 1) * 25 + axis);
+                    Input[26 + 30 * axis + peak] = (ushort)((10 - peak) * 40 + axis);
                 }
             }
             Holding[2] = address;
