@@ -101,9 +101,9 @@ namespace iSN71xMRTUUtility
 			{
 				if (COM.strComPort != null)
 				{
-					// FindString returns the first item that starts with the saved name, or -1 if
-					// none does.
-					int num = cbxCOM.FindString(COM.strComPort);
+					// FindStringExact returns the item that is the saved name, or -1 if none is;
+					// a prefix match would take COM10 for COM1.
+					int num = cbxCOM.FindStringExact(COM.strComPort);
 					if (num != -1)
 					{
 						cbxCOM.SelectedIndex = num;
@@ -163,11 +163,10 @@ namespace iSN71xMRTUUtility
             if ((cbxCOM.Text) != "") // editing comport #
             {
                 COM.strComPort = cbxCOM.Text;
-                // Keeps only the digits, e.g. "COM12" gives 12. ToByte throws if no digits remain
-                // or the number exceeds 255.
+                // Keeps only the digits, e.g. "COM12" gives 12. A name with no digits, or with a
+                // number above 255, names no port, as an empty box does.
                 string temp1 = Regex.Replace(cbxCOM.Text, "[^0-9]+", "");
-                COM.ComPort = Convert.ToByte(temp1);
-                COM.ComEnable = true;
+                COM.ComEnable = byte.TryParse(temp1, out COM.ComPort);
             }
             else
                 COM.ComEnable = false;

@@ -95,8 +95,10 @@ namespace iSN71xMRTUUtility
         {
             // OpenSubKey takes a path relative to HKEY_CURRENT_USER, while SetValue and GetValue
             // need the full path in keyName. Both name the same key.
-            if (Registry.CurrentUser.OpenSubKey(subkey, true) == null)
+            RegistryKey savedKey = Registry.CurrentUser.OpenSubKey(subkey, true);
+            if (savedKey == null)
             {
+                RegTimeout = 500;
                 Registry.SetValue(keyName, "ID", 0, RegistryValueKind.QWord);
                 Registry.SetValue(keyName, "COM", 0, RegistryValueKind.QWord);
                 Registry.SetValue(keyName, "Baudrate", 0, RegistryValueKind.QWord);
@@ -107,10 +109,10 @@ namespace iSN71xMRTUUtility
                 RegCOM = 0;
                 RegBaudrate = 0;
                 RegFormat = 0;
-                RegTimeout = 500;
             }
             else
             {
+                savedKey.Close();
                 // Registry.GetValue returns the stored value boxed, so each value must be a QWord.
                 // A DWORD comes back as int, and the cast to Int64 throws. A missing value gives
                 // Int64.MinValue.
@@ -849,9 +851,10 @@ namespace iSN71xMRTUUtility
             StopScan = true;
             UART.Close_Com(COM.ComPort);
 
-            string tmpProductName = dgvDeviceList.CurrentRow.Cells[0].Value.ToString();
             try
             {
+                // With no row, as before any scan, CurrentRow is null and the catch ends the click.
+                string tmpProductName = dgvDeviceList.CurrentRow.Cells[0].Value.ToString();
                 // These names must match the newName values the scan writes. A row with any other
                 // name does nothing.
                 if (tmpProductName.Equals("iSN-711-MRTU") || tmpProductName.Equals("iSN-713-MRTU") || tmpProductName.Equals("iSN-701X-mA") || tmpProductName.Equals("iSN-701X"))
@@ -1174,7 +1177,8 @@ namespace iSN71xMRTUUtility
         /// </summary>
         private void button2_Click(object sender, EventArgs e) //Read Registry
         {
-            if (Registry.CurrentUser.OpenSubKey(subkey, true) == null)
+            RegistryKey savedKey = Registry.CurrentUser.OpenSubKey(subkey, true);
+            if (savedKey == null)
             {
                 Registry.SetValue(keyName, "ID", 0, RegistryValueKind.QWord);
                 Registry.SetValue(keyName, "COM", 0, RegistryValueKind.QWord);
@@ -1184,6 +1188,7 @@ namespace iSN71xMRTUUtility
             }
             else
             {
+                savedKey.Close();
                 RegID = (Int64)(Registry.GetValue(keyName, "ID", Int64.MinValue));
                 RegCOM = (Int64)(Registry.GetValue(keyName, "COM", Int64.MinValue)); ;
                 RegBaudrate = (Int64)(Registry.GetValue(keyName, "Baudrate", Int64.MinValue));

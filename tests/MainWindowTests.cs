@@ -43,6 +43,17 @@ namespace iSN71xMRTUUtility.Tests
             Assert.Equal(new byte[] { 0, 1, 0, 0, 0 }, com.Baudrate);
             Assert.Equal(new byte[] { 0, 0, 0, 0, 1, 0 }, com.DataFormat);
             Assert.True(Ui.Pump(() => Ui.Get<Button>(main, "btnStartScan").Enabled));
+
+            // A name with no port number in it names no port; the other settings are still kept.
+            Ui.Answer(() => Ui.Click(Ui.Get<Button>(main, "btn_ComportOption")), dialog =>
+            {
+                Ui.Get<ComboBox>(dialog, "cbxCOM").Text = "COMX";
+                Ui.Get<NumericUpDown>(dialog, "UpDownCommTO").Value = 300;
+                dialog.Close();
+            });
+            Assert.False(com.ComEnable);
+            Assert.Equal(300u, com.Timeout);
+            Assert.True(Ui.Pump(() => !Ui.Get<Button>(main, "btnStartScan").Enabled));
             main.Hide();
         }
 
@@ -224,6 +235,8 @@ namespace iSN71xMRTUUtility.Tests
                 main.Hide();
 
                 MainForm next = Ui.ShowMainForm();
+                // Before a scan there is no row to open: Last Connection does nothing.
+                Ui.Click(Ui.Get<ToolStripMenuItem>(next, "MenuItem_LastConnection"));
                 Ui.Get<NumericUpDown>(next, "UpDownEndAddress").Value = 3;
                 Ui.Click(Ui.Get<Button>(next, "btnStartScan"));
                 Assert.Equal(4, Ui.Get<ProgressBar>(next, "progressBar").Maximum);
