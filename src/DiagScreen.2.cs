@@ -197,14 +197,20 @@ namespace iSN71xMRTUUtility
                 // The whole file is read into memory in one block before decoding.
                 byte[] buffer_file = new byte[myStream.Length];
                 BinaryReader barr = new BinaryReader(myStream);
-                barr.Read(buffer_file, 0, (int)myStream.Length);
-                string filename = offlinefilename;
+                // The file is closed even when decoding throws.
+                try
+                {
+                    barr.Read(buffer_file, 0, (int)myStream.Length);
+                    string filename = offlinefilename;
 
-                HEXToEU(buffer_file, (int)myStream.Length, filename);
-
-                myStream.Dispose();
-                myStream.Close();
-                barr.Close();
+                    HEXToEU(buffer_file, (int)myStream.Length, filename);
+                }
+                finally
+                {
+                    myStream.Dispose();
+                    myStream.Close();
+                    barr.Close();
+                }
 
                 OfflineShowPlot();
             }
@@ -468,8 +474,8 @@ namespace iSN71xMRTUUtility
                 prm_exponent = 12;
 
             int point = (int)Math.Pow(2, prm_exponent);
-            // Files shorter than the default length get a smaller power-of-two size, searched from
-            // 2^9 upward.
+            // Files shorter than the default length get a smaller power-of-two size, the largest
+            // one not above their length, searched from 2^9 upward (so 2^8 at the least).
             if (g_datacount < point)
             {
                 for (idx = 9; idx <= 16; idx++)
@@ -477,7 +483,7 @@ namespace iSN71xMRTUUtility
                     if ((int)Math.Pow(2, idx) > g_datacount)
                     {
                         prm_exponent = idx - 1;
-                        point = (int)Math.Pow(2, idx);
+                        point = (int)Math.Pow(2, idx - 1);
                         break;
                     }
                 }
@@ -677,6 +683,7 @@ namespace iSN71xMRTUUtility
 
             Array.Clear(ODI, 0, ODI.Length);
             ConvertToMagnitude(OPR, OPI, point, ref ODI);
+            ConvertToMagnitudeDB(ODI, ref IDR);
 
             double[] vel_fft = new double[10];
             for (i = 0; i < 10; ++i)

@@ -283,9 +283,16 @@ namespace iSN71xMRTUUtility
                     // low byte first.
                     CRC16 = BitConverter.GetBytes(mCrc16.Start(RecvBuf, 0, (RxDatalen - 2)));
 
+                    // A reply that fails the CRC leaves the setting unconfirmed, so the device is
+                    // not reset.
+                    if ((RecvBuf[RxDatalen - 2] != CRC16[0]) || (RecvBuf[RxDatalen - 1] != CRC16[1]))
+                    {
+                        MessageBox.Show("Setting configuration is Failed !", "Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        goto end;
+                    }
+
                     // Only 711/713 firmware below 2.00 stops here and asks for a manual restart.
-                    // Every other model, and any reply that fails the CRC, falls through to the
-                    // reset command.
+                    // Every other model falls through to the reset command.
                     if ((RecvBuf[RxDatalen - 2] == CRC16[0]) &&
                         (RecvBuf[RxDatalen - 1] == CRC16[1]) &&
                         ((DP.ModuleName == "iSN-711-MRTU") || (DP.ModuleName == "iSN-713-MRTU")) && (DP.FWVer<2.00))
@@ -295,8 +302,6 @@ namespace iSN71xMRTUUtility
                     }
                     else
                     {
-                        // A reply with a bad CRC also reaches the reset, so the restart is sent
-                        // even when the set reply could not be verified.
                         goto reset;
                     }
 
@@ -353,6 +358,10 @@ namespace iSN71xMRTUUtility
                         // The form closes only when the reset reply passes its CRC check. The port
                         // is still released at end before the handler returns.
                         Close();
+                    }
+                    else
+                    {
+                        MessageBox.Show("Setting Failed !", "Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else

@@ -29,8 +29,10 @@ namespace iSN71xMRTUUtility {
 
 
             // The title is captured here so that offline messages can be appended and later
-            // removed by restoring this text.
-            Orgtitle = this.Text;
+            // removed by restoring this text. A title that already carries the message is not
+            // taken, so the message neither piles up nor stays.
+            if (!this.Text.Contains(". Off Line"))
+                Orgtitle = this.Text;
             // The plots are reconfigured only after the combo box has flagged a change. The flag
             // is cleared at the end of this block.
             if (ParaType_SelChg == true) {
@@ -371,7 +373,8 @@ namespace iSN71xMRTUUtility {
                             // or alarm flags. That is why this branch never touches the threshold
                             // line or the alarm boxes.
                             if (DP.FWVer < 2) {
-                                for (k = j; k < i; k++) {
+                                // A failed receive closes the port, which ends the loop.
+                                for (k = j; k < i && IsOpenCOM; k++) {
                                     axis = k;
                                     // The start register is 11 + axis * 30, so the X, Y and Z axes
                                     // read from 11, 41 and 71. All three fit in the low byte, so
@@ -587,7 +590,9 @@ namespace iSN71xMRTUUtility {
                                         IsOpenCOM = false;
                                     }
 
-                                    for (k = j; k < i; k++) {
+                                    // A failed receive closes the port, which ends the loop or
+                                    // skips it.
+                                    for (k = j; k < i && IsOpenCOM; k++) {
                                         axis = k;
                                         cmdLenth = 6;
                                         // The start register is 20 + axis * 140, so the axes read
@@ -1069,6 +1074,8 @@ namespace iSN71xMRTUUtility {
                                     UART.Close_Com(DP.ComPort);
                                     Thread.Sleep(500);
                                     IsOpenCOM = false;
+                                    // The port is closed, so the axis read is not sent.
+                                    return;
                                 }
 
                                 // The single-axis module reuses i as the axis number 0. The

@@ -26,7 +26,10 @@ namespace iSN71xMRTUUtility
             double xAxesMin = 0, xAxesEnd = 0, yAxesEnd = 0;
             byte mySpecNumber = 0;
 
-            Orgtitle = this.Text;
+            // A title that already carries the offline message is not taken, so the message
+            // neither piles up nor stays.
+            if (!this.Text.Contains(". Off Line"))
+                Orgtitle = this.Text;
 
             byte FinalNumber = 10;
 
@@ -186,7 +189,8 @@ namespace iSN71xMRTUUtility
                                     // read.
                                     Thread.Sleep(100);
                                     // Receive_Binary must return 0 before the buffer is used. Any
-                                    // other value closes the port and moves on to the next axis.
+                                    // other value closes the port and ends the loop, as there is
+                                    // no port left to poll the next axis on.
                                     iRet = UART.Receive_Binary(DP.ComPort, RecvBuf, (System.UInt16)(DP.Timeout), (System.UInt16)RxDatalen, ref wT);
                                     if (iRet != 0)
                                     {
@@ -198,7 +202,7 @@ namespace iSN71xMRTUUtility
                                             Thread.Sleep(500);
                                             IsOpenCOM = false;
                                         }
-                                        continue;
+                                        break;
                                     }
 
                                     // The CRC covers everything except its own two trailing bytes.
@@ -429,7 +433,7 @@ namespace iSN71xMRTUUtility
                                             Thread.Sleep(500);
                                             IsOpenCOM = false;
                                         }
-                                        continue;
+                                        break;
                                     }
 
                                     CRC16 = BitConverter.GetBytes(mCrc16.Start(RecvBuf, 0, RxDatalen - 2));
@@ -611,9 +615,9 @@ namespace iSN71xMRTUUtility
                             RxDatalen = SendBuf[5] * LenBased + 5;
 
                             iRet = UART.Receive_Binary(DP.ComPort, RecvBuf, (System.UInt16)(DP.Timeout), (System.UInt16)RxDatalen, ref wT);
-                            // Unlike the multi-axis path, a failed receive or a CRC mismatch here
-                            // closes the port and ends the tick, because there is no other axis to
-                            // try.
+                            // A failed receive closes the port and ends the tick, as in the
+                            // multi-axis path. Unlike there, a CRC mismatch does too, because there
+                            // is no other axis to try.
                             if (iRet != 0)
                             {
                                 if (IsOpenCOM == true)

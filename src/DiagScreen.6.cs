@@ -167,6 +167,7 @@ namespace iSN71xMRTUUtility
                         if ((RecvBuf[RxDatalen - 2] != CRC16[0]) || (RecvBuf[RxDatalen - 1] != CRC16[1]))   //檢查CRC16
                         {
                             System.Windows.Forms.MessageBox.Show("Setting configuration is Failed !", "Failed", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
+                            goto L0;
                         }
                     }
                     else
@@ -181,9 +182,9 @@ namespace iSN71xMRTUUtility
             }
 
 
-            // Second write, sent only after the settings write, on the same open port. It puts
-            // value 1 into register 1. On a CRC-valid reply the user is told the device restarts,
-            // and the form closes.
+            // Second write, sent only after a confirmed settings write, on the same open port. It
+            // puts value 1 into register 1. On a CRC-valid reply the user is told the device
+            // restarts, and the form closes.
             cmdLenth = 9;
             SendBuf[0] = DP.Address;   //Device Address
             SendBuf[1] = 0x10;	//Function 16
@@ -221,6 +222,10 @@ namespace iSN71xMRTUUtility
                         // The form closes because the device restarts and a new connection is
                         // needed, as the message says.
                         this.Close();
+                    }
+                    else
+                    {
+                        System.Windows.Forms.MessageBox.Show("Setting Failed !", "Failed", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
                     }
                 }
                 else
@@ -463,6 +468,9 @@ namespace iSN71xMRTUUtility
                             }
                             else
                             {
+                                // A reply that fails its CRC loads nothing, as for the 711/713.
+                                if ((RecvBuf[RxDatalen - 2] != CRC16[0]) || (RecvBuf[RxDatalen - 1] != CRC16[1]))
+                                    goto L0;
                                 // Register 7: 32 selects index 0. Both 64 and any other value
                                 // select index 1.
                                 SRdataSamplingRate = (RecvBuf[3] << 8) + RecvBuf[4];

@@ -191,7 +191,7 @@ namespace iSN71xMRTUUtility
         {
             for (int i = 0; i < Magnitude.Length; i++)
             {
-                DB[i] = (Double)(20 * Math.Log(Magnitude[i]));
+                DB[i] = (Double)(20 * Math.Log10(Magnitude[i]));
             }
         }
 

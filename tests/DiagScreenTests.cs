@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using Iocomp.Instrumentation.Plotting;
 using ModuleSim;
@@ -338,7 +341,116 @@ namespace iSN71xMRTUUtility.Tests
             Assert.Equal(new[] { cannotOpen }, Ui.Answer(() => Ui.Click(Get<Button>(screen, "btnSetConfig"))));
             Assert.Equal(new[] { cannotOpen }, Ui.Answer(() => Ui.Click(Get<Button>(screen, "btnSetConfigVIBMonitor"))));
             Assert.Equal(new[] { cannotOpen }, Ui.Answer(() => Ui.Click(Get<Button>(screen, "btnClearAlarm"))));
+
+            // A settings write whose reply fails its CRC is a failure: the device is not reset.
+            List<byte[]> requests = new List<byte[]>();
+            TcpListener line = GarbledLine(requests);
+            try
+            {
+                Assert.Equal(new[] { "Setting configuration is Failed !" }, Ui.Answer(() => Ui.Click(Get<Button>(screen, "btnSetConfigVIBMonitor"))));
+                Assert.Equal(new[] { "Setting configuration is Failed !" }, Ui.Answer(() => Ui.Click(Get<Button>(screen, "btnSetConfig"))));
+            }
+            finally
+            {
+                line.Stop();
+            }
+            Assert.Equal(new[] { 27, 2 }, requests.Select(r => (int)r[3]));
+            Assert.False(screen.IsDisposed);
             bus.Start();
+        }
+
+        /// <summary>
+        /// The line in place of the bus: a module that echoes each write with a CRC that does not
+        /// match, and keeps the requests.
+        /// </summary>
+        private TcpListener GarbledLine(List<byte[]> requests)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 5000 + com);
+            listener.Start();
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (TcpClient client = listener.AcceptTcpClient())
+                        {
+                            NetworkStream stream = client.GetStream();
+                            byte[] request = new byte[64];
+                            int length;
+                            while ((length = stream.Read(request, 0, request.Length)) > 0)
+                            {
+                                lock (requests)
+                                {
+                                    requests.Add(request.Take(length).ToArray());
+                                }
+                                // The request's own CRC, which is not the echo's.
+                                stream.Write(request.Take(6).Concat(request.Skip(length - 2).Take(2)).ToArray(), 0, 8);
+                            }
+                        }
+                    }
+                }
+                catch (Exception e) when (e is SocketException || e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        [Fact]
+        public void PollingSaysOfflineAndStaysQuietWhenTheModuleDoesNotAnswer()
+        {
+            DiagScreen screen = OpenPolled("iSN-713-MRTU", 1, 2.00);
+            Timer parameters = Get<Timer>(screen, "timerVIBParReqCmd");
+            string title = screen.Text;
+            bus.Stop();
+            Ui.Tick(parameters);
+            Ui.Tick(parameters);
+            Assert.Equal(title + ". Off Line, Can't open COM" + com + "!", screen.Text);
+            bus.Start();
+            Ui.Tick(parameters);
+            Assert.Equal(title, screen.Text);
+
+            // No module at the address: each read times out, and no error box is raised.
+            foreach (var module in new[] { Tuple.Create("iSN-713-MRTU", 1.20), Tuple.Create("iSN-713-MRTU", 2.00), Tuple.Create("iSN-701X", 2.00) })
+            {
+                screen = Open(module.Item1, 99, module.Item2);
+                Assert.Empty(Ui.Answer(() => Ui.Tick(Get<Timer>(screen, "timerVIBParReqCmd"))));
+                Assert.Empty(Ui.Answer(() => Ui.Tick(Get<Timer>(screen, "timerVIBFFTReqCmd"))));
+            }
+        }
+
+        [Fact]
+        public void OfflineFileShorterThanTheDefaultFftIsAnalysed()
+        {
+            DiagScreen screen = Open("iSN-713-MRTU", 1, 2.00);
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(folder, "work"));
+            // 3000 samples of a 50 Hz sine at 2.048 kHz, after the 8-byte header (2 kHz).
+            byte[] file = new byte[8 + 2 * 3000 + 2];
+            file[1] = 2;
+            for (int i = 0; i < 3000; i++)
+            {
+                short sample = (short)(1000 * Math.Sin(2 * Math.PI * 50 * i / 2048.0));
+                file[8 + 2 * i] = (byte)sample;
+                file[9 + 2 * i] = (byte)(sample >> 8);
+            }
+            File.WriteAllBytes(Path.Combine(folder, "short.AR"), file);
+            Get<OpenFileDialog>(screen, "openFileDialog1").FileName = Path.Combine(folder, "short.AR");
+            typeof(DiagScreen).GetField("offlinefilename", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(screen, "short");
+            string directory = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.Combine(folder, "work"));
+            try
+            {
+                Ui.Click(Get<Button>(screen, "button2"));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(directory);
+                Directory.Delete(folder, true);
+            }
+            Assert.Equal(3000, Points(Get<Plot>(screen, "plot_X1").Channels[0]));
+            Assert.Equal(50.0, Get<double>(screen, "g_fft"), 3);
         }
     }
 }
