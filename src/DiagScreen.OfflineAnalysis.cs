@@ -70,7 +70,7 @@ namespace iSN71xMRTUUtility
         /// </summary>
         private void OfflineShowPlot()
         {
-            double min = -30000.0, max = 30000.0;
+            double max = -30000.0, min = 30000.0;
 
             // The buffers are only consistent after HEXToEU has completed.
             if (FeatureDone == false)
@@ -83,50 +83,50 @@ namespace iSN71xMRTUUtility
                 for (int i = 0; i < (int)g_datacount; i++)
                 {
                     plot_Z1.Channels.Trace["Channel 1"].AddXY(i + 1, g_VT_ch[i]);
-                    if (g_VT_ch[i] < (double)max)
-                        max = g_VT_ch[i];
-                    if (g_VT_ch[i] > (double)min)
+                    if (g_VT_ch[i] < (double)min)
                         min = g_VT_ch[i];
+                    if (g_VT_ch[i] > (double)max)
+                        max = g_VT_ch[i];
                 }
                 plot_Z1.XAxes["X-Axis 1"].Min = 0;
                 plot_Z1.XAxes["X-Axis 1"].Span = g_datacount;
                 plot_Z1.XAxes["X-Axis 1"].Title.Visible = true;
 
-                plot_Z1.YAxes["Y-Axis 1"].Min = max - 200;
-                plot_Z1.YAxes["Y-Axis 1"].Span = (min + 200) * 2;
+                plot_Z1.YAxes["Y-Axis 1"].Min = min - 200;
+                plot_Z1.YAxes["Y-Axis 1"].Span = (max + 200) * 2;
                 plot_Z1.YAxes["Y-Axis 1"].Title.Visible = true;
 
-                min = -30000.0;
-                max = 30000.0;
+                max = -30000.0;
+                min = 30000.0;
                 for (int i = 0; i < (int)g_freqSpan.Length; i++)
                 {
                     // Spectrum points above the selected frequency range are not plotted.
                     if (g_freqSpan[i] > prm_freqrange)
                         break;
                     plot_Z2.Channels.Trace["Channel 1"].AddXY(g_freqSpan[i], g_lmSpectrum[i]);
-                    if (g_lmSpectrum[i] < (double)max)
-                        max = g_lmSpectrum[i];
-                    if (g_lmSpectrum[i] > (double)min)
+                    if (g_lmSpectrum[i] < (double)min)
                         min = g_lmSpectrum[i];
+                    if (g_lmSpectrum[i] > (double)max)
+                        max = g_lmSpectrum[i];
                 }
                 plot_Z2.XAxes["X-Axis 1"].Min = 0;
                 plot_Z2.XAxes["X-Axis 1"].Span = (double)(g_freqSpan[g_freqSpan.Length - 1] + 10);
                 plot_Z2.XAxes["X-Axis 1"].Title.Visible = true;
-                plot_Z2.YAxes["Y-Axis 1"].Min = max - min;
-                plot_Z2.YAxes["Y-Axis 1"].Span = min + min * 2;
+                plot_Z2.YAxes["Y-Axis 1"].Min = min - max;
+                plot_Z2.YAxes["Y-Axis 1"].Span = max + max * 2;
                 plot_Z2.YAxes["Y-Axis 1"].Title.Visible = true;
 
-                min = -30000.0;
-                max = 30000.0;
+                max = -30000.0;
+                min = 30000.0;
                 for (int i = 0; i < (int)d_freqSpan.Length; i++)
                 {
                     if (d_freqSpan[i] > prm_freqrange)
                         break;
                     plot_Z2.Channels.Trace["Channel 2"].AddXY(d_freqSpan[i], d_lmSpectrum[i]);
-                    if (d_lmSpectrum[i] < (double)max)
-                        max = d_lmSpectrum[i];
-                    if (d_lmSpectrum[i] > (double)min)
+                    if (d_lmSpectrum[i] < (double)min)
                         min = d_lmSpectrum[i];
+                    if (d_lmSpectrum[i] > (double)max)
+                        max = d_lmSpectrum[i];
                 }
             }
             else
@@ -134,57 +134,57 @@ namespace iSN71xMRTUUtility
                 for (int i = 0; i < (int)g_datacount; i++)
                 {
                     plot_X1.Channels.Trace["Channel 1"].AddXY(i + 1, g_VT_ch[i]);
-                    if (g_VT_ch[i] < (double)max)
-                        max = g_VT_ch[i];
-                    if (g_VT_ch[i] > (double)min)
+                    if (g_VT_ch[i] < (double)min)
                         min = g_VT_ch[i];
+                    if (g_VT_ch[i] > (double)max)
+                        max = g_VT_ch[i];
                 }
 
                 plot_X1.XAxes["X-Axis 1"].Min = 0;
                 plot_X1.XAxes["X-Axis 1"].Span = g_datacount;
                 plot_X1.XAxes["X-Axis 1"].Title.Visible = true;
 
-                plot_X1.YAxes["Y-Axis 1"].Min = max - 200;
-                plot_X1.YAxes["Y-Axis 1"].Span = (min + 200) * 2;
+                plot_X1.YAxes["Y-Axis 1"].Min = min - 200;
+                plot_X1.YAxes["Y-Axis 1"].Span = (max + 200) * 2;
                 plot_X1.YAxes["Y-Axis 1"].Title.Visible = true;
 
-                min = -30000.0;
-                max = 30000.0;
+                max = -30000.0;
+                min = 30000.0;
                 for (int i = 0; i < (int)g_freqSpan.Length; i++)
                 {
                     if (g_freqSpan[i] > prm_freqrange)
                         break;
                     plot_X2.Channels.Trace["Channel 1"].AddXY(g_freqSpan[i], g_lmSpectrum[i]);
-                    if (g_lmSpectrum[i] < (double)max)
-                        max = g_lmSpectrum[i];
-                    if (g_lmSpectrum[i] > (double)min)
+                    if (g_lmSpectrum[i] < (double)min)
                         min = g_lmSpectrum[i];
+                    if (g_lmSpectrum[i] > (double)max)
+                        max = g_lmSpectrum[i];
                 }
                 plot_X2.XAxes["X-Axis 1"].Min = 0;
                 plot_X2.XAxes["X-Axis 1"].Span = (double)(g_freqSpan[g_freqSpan.Length - 1] + 10);
                 plot_X2.XAxes["X-Axis 1"].Title.Visible = true;
-                plot_X2.YAxes["Y-Axis 1"].Min = max - min;
-                plot_X2.YAxes["Y-Axis 1"].Span = min + min * 2;
+                plot_X2.YAxes["Y-Axis 1"].Min = min - max;
+                plot_X2.YAxes["Y-Axis 1"].Span = max + max * 2;
                 plot_X2.YAxes["Y-Axis 1"].Title.Visible = true;
 
-                min = -30000.0;
-                max = 30000.0;
+                max = -30000.0;
+                min = 30000.0;
                 for (int i = 0; i < (int)d_freqSpan.Length; i++)
                 {
                     if (d_freqSpan[i] > prm_freqrange)
                         break;
                     plot_X2.Channels.Trace["Channel 2"].AddXY(d_freqSpan[i], d_lmSpectrum[i]);
-                    if (d_lmSpectrum[i] < (double)max)
-                        max = d_lmSpectrum[i];
-                    if (d_lmSpectrum[i] > (double)min)
+                    if (d_lmSpectrum[i] < (double)min)
                         min = d_lmSpectrum[i];
+                    if (d_lmSpectrum[i] > (double)max)
+                        max = d_lmSpectrum[i];
                 }
             }
         }
 
 
         // Offline data converts Readflag to EU value Only
-        private void ConverAR2Docu()
+        private void ConvertOfflineFile()
         {
             // No file chosen means nothing to convert.
             if (offlinefilename == "" || offlinefilename == null)
@@ -219,7 +219,7 @@ namespace iSN71xMRTUUtility
 
         private void HEXToEU(byte[] buffer, int len, string filename)
         {
-            int buffer_message_heade = 0;
+            int buffer_message_header = 0;
 
             int buffer_length = 0;
             string sSampleRate = "";
@@ -230,8 +230,8 @@ namespace iSN71xMRTUUtility
 
             // The file starts with an 8-byte header, and 2 trailing bytes are not sample data. For
             // example, a file of 8202 bytes leaves 8192 sample bytes.
-            buffer_message_heade = 8;
-            buffer_length = len - buffer_message_heade - 2;
+            buffer_message_header = 8;
+            buffer_length = len - buffer_message_header - 2;
             channel_flag = 1; //only X-axis
 
             // The first two header bytes hold the sample rate in kHz, high byte first; byte 3
@@ -286,7 +286,7 @@ namespace iSN71xMRTUUtility
 
             double total_EU = 0;
             double total_square_EU = 0;
-            double min_val = -30000.0, max_val = 30000.0;
+            double max_val = -30000.0, min_val = 30000.0;
 
             if (prm_ch == 0)
             {
@@ -294,7 +294,7 @@ namespace iSN71xMRTUUtility
                 {
                     // Samples are little-endian. The UInt16 is reinterpreted as Int16 below, so
                     // 0xFFFF becomes -1.
-                    g_ch_1[idx] = (UInt16)((buffer[buffer_message_heade + idx * counts + 1] << 8) | (buffer[buffer_message_heade + idx * counts + 0]));
+                    g_ch_1[idx] = (UInt16)((buffer[buffer_message_header + idx * counts + 1] << 8) | (buffer[buffer_message_header + idx * counts + 0]));
 
                     /*EU value range: -49999 ~ +49999*/
                     if (channel_flag != 1)
@@ -304,10 +304,10 @@ namespace iSN71xMRTUUtility
 
                     total_EU += g_EU_ch_1[idx];
                     total_square_EU += Math.Pow(g_EU_ch_1[idx], 2);
-                    if (g_EU_ch_1[idx] < max_val)
-                        max_val = g_EU_ch_1[idx];
-                    if (g_EU_ch_1[idx] > min_val)
+                    if (g_EU_ch_1[idx] < min_val)
                         min_val = g_EU_ch_1[idx];
+                    if (g_EU_ch_1[idx] > max_val)
+                        max_val = g_EU_ch_1[idx];
                 }
                 // Save Time-domain data first
                 string nowdate = System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
@@ -323,7 +323,7 @@ namespace iSN71xMRTUUtility
                 // unit-converted buffer used for plotting and the FFT input g_DB_ch.
                 for (idx = 0; idx < g_datacount; idx++)
                 {
-                    g_ch_1[idx] = (UInt16)((buffer[buffer_message_heade + idx * counts + 1] << 8) | (buffer[buffer_message_heade + idx * counts + 0]));
+                    g_ch_1[idx] = (UInt16)((buffer[buffer_message_header + idx * counts + 1] << 8) | (buffer[buffer_message_header + idx * counts + 0]));
 
                     /*EU value range: -49999 ~ +49999*/
                     if (channel_flag != 1)
@@ -353,22 +353,22 @@ namespace iSN71xMRTUUtility
             {
                 for (idx = 0; idx < g_datacount; idx++)
                 {
-                    g_ch_2[idx] = (UInt16)((buffer[buffer_message_heade + idx * counts + 3] << 8) | (buffer[buffer_message_heade + idx * counts + 2]));
+                    g_ch_2[idx] = (UInt16)((buffer[buffer_message_header + idx * counts + 3] << 8) | (buffer[buffer_message_header + idx * counts + 2]));
 
                     /*EU value range: -49999 ~ +49999*/
                     g_EU_ch_2[idx] = (Int16)((Int16)g_ch_2[idx] * LSBVALUE / 1000);
 
                     total_EU += g_EU_ch_2[idx];
                     total_square_EU += Math.Pow(g_EU_ch_2[idx], 2);
-                    if (g_EU_ch_2[idx] < max_val)
-                        max_val = g_EU_ch_2[idx];
-                    if (g_EU_ch_2[idx] > min_val)
+                    if (g_EU_ch_2[idx] < min_val)
                         min_val = g_EU_ch_2[idx];
+                    if (g_EU_ch_2[idx] > max_val)
+                        max_val = g_EU_ch_2[idx];
                 }
 
                 for (idx = 0; idx < g_datacount; idx++)
                 {
-                    g_ch_2[idx] = (UInt16)((buffer[buffer_message_heade + idx * counts + 3] << 8) | (buffer[buffer_message_heade + idx * counts + 2]));
+                    g_ch_2[idx] = (UInt16)((buffer[buffer_message_header + idx * counts + 3] << 8) | (buffer[buffer_message_header + idx * counts + 2]));
 
                     /*EU value range: -49999 ~ +49999*/
                     g_EU_ch_2[idx] = (Int16)((Int16)g_ch_2[idx] * LSBVALUE / 1000);
@@ -381,22 +381,22 @@ namespace iSN71xMRTUUtility
             {
                 for (idx = 0; idx < g_datacount; idx++)
                 {
-                    g_ch_3[idx] = (UInt16)((buffer[buffer_message_heade + idx * counts + 5] << 8) | (buffer[buffer_message_heade + idx * counts + 4]));
+                    g_ch_3[idx] = (UInt16)((buffer[buffer_message_header + idx * counts + 5] << 8) | (buffer[buffer_message_header + idx * counts + 4]));
 
                     /*EU value range: -49999 ~ +49999*/
                     g_EU_ch_3[idx] = (Int16)((Int16)g_ch_3[idx] * LSBVALUE / 1000);
 
                     total_EU += g_EU_ch_3[idx];
                     total_square_EU += Math.Pow(g_EU_ch_3[idx], 2);
-                    if (g_EU_ch_3[idx] < max_val)
-                        max_val = g_EU_ch_3[idx];
-                    if (g_EU_ch_3[idx] > min_val)
+                    if (g_EU_ch_3[idx] < min_val)
                         min_val = g_EU_ch_3[idx];
+                    if (g_EU_ch_3[idx] > max_val)
+                        max_val = g_EU_ch_3[idx];
                 }
 
                 for (idx = 0; idx < g_datacount; idx++)
                 {
-                    g_ch_3[idx] = (UInt16)((buffer[buffer_message_heade + idx * counts + 5] << 8) | (buffer[buffer_message_heade + idx * counts + 4]));
+                    g_ch_3[idx] = (UInt16)((buffer[buffer_message_header + idx * counts + 5] << 8) | (buffer[buffer_message_header + idx * counts + 4]));
 
                     /*EU value range: -49999 ~ +49999*/
                     g_EU_ch_3[idx] = (Int16)((Int16)g_ch_3[idx] * LSBVALUE / 1000);
@@ -409,22 +409,22 @@ namespace iSN71xMRTUUtility
             {
                 for (idx = 0; idx < g_datacount; idx++)
                 {
-                    g_ch_4[idx] = (UInt16)((buffer[buffer_message_heade + idx * counts + 7] << 8) | (buffer[buffer_message_heade + idx * counts + 6]));
+                    g_ch_4[idx] = (UInt16)((buffer[buffer_message_header + idx * counts + 7] << 8) | (buffer[buffer_message_header + idx * counts + 6]));
 
                     /*EU value range: -49999 ~ +49999*/
                     g_EU_ch_4[idx] = (Int16)((Int16)g_ch_4[idx] * LSBVALUE / 1000);
 
                     total_EU += g_EU_ch_4[idx];
                     total_square_EU += Math.Pow(g_EU_ch_4[idx], 2);
-                    if (g_EU_ch_4[idx] < max_val)
-                        max_val = g_EU_ch_4[idx];
-                    if (g_EU_ch_4[idx] > min_val)
+                    if (g_EU_ch_4[idx] < min_val)
                         min_val = g_EU_ch_4[idx];
+                    if (g_EU_ch_4[idx] > max_val)
+                        max_val = g_EU_ch_4[idx];
                 }
 
                 for (idx = 0; idx < g_datacount; idx++)
                 {
-                    g_ch_4[idx] = (UInt16)((buffer[buffer_message_heade + idx * counts + 7] << 8) | (buffer[buffer_message_heade + idx * counts + 6]));
+                    g_ch_4[idx] = (UInt16)((buffer[buffer_message_header + idx * counts + 7] << 8) | (buffer[buffer_message_header + idx * counts + 6]));
 
                     /*EU value range: -49999 ~ +49999*/
                     g_EU_ch_4[idx] = (Int16)((Int16)g_ch_4[idx] * LSBVALUE / 1000);
@@ -446,17 +446,17 @@ namespace iSN71xMRTUUtility
 
 
             // Calculate peak to peak
-            g_pp[0] = Math.Abs(min_val - max_val);
+            g_pp[0] = Math.Abs(max_val - min_val);
             g_pp[1] = g_pp[0] / prm_sensitivity;
             g_pp[2] = g_pp[0] * 1000.0 / prm_sensitivity;
 
 
             // Peak is the larger of the two extremes by magnitude.
-            if (Math.Abs(max_val) > Math.Abs(min_val))
-                min_val = Math.Abs(max_val);
+            if (Math.Abs(min_val) > Math.Abs(max_val))
+                max_val = Math.Abs(min_val);
 
             /*calculate Peak*/
-            g_max[0] = min_val;
+            g_max[0] = max_val;
             g_max[1] = g_max[0] / prm_sensitivity;
             g_max[2] = g_max[0] * 1000.0 / prm_sensitivity;
 
@@ -771,11 +771,11 @@ namespace iSN71xMRTUUtility
                 OutImag[i] = InImag[LE];
             }
 
-            //Generate Twiss constant
+            //Generate twiddle factors
             InReal[0] = 1.0;
             InImag[0] = 0.0;
 
-            int SHIT;
+            int ButterflySpan;
             // The base twiddle angle is 2*pi/n. The sine is negated for the forward transform and
             // left positive for the inverse.
             double AngleIncrement = DOUBLE_PI / (1.0F * (n));
@@ -811,32 +811,32 @@ namespace iSN71xMRTUUtility
 
             //main loop
             m = (int)(n / 2);
-            SHIT = 2;
+            ButterflySpan = 2;
 
-            // Each later stage doubles the butterfly span SHIT and halves the twiddle stride m.
+            // Each later stage doubles ButterflySpan and halves the twiddle stride m.
             for (j = k - 2; j >= 0; j--)
             {
                 m = m / 2;
-                SHIT = SHIT * 2;
+                ButterflySpan = ButterflySpan * 2;
 
-                for (i = 0; i <= (m - 1) * (SHIT); i = i + (SHIT))
+                for (i = 0; i <= (m - 1) * (ButterflySpan); i = i + (ButterflySpan))
                 {
-                    int logl;
-                    for (logl = 0; logl <= (SHIT / 2 - 1); logl++)
+                    int offset;
+                    for (offset = 0; offset <= (ButterflySpan / 2 - 1); offset++)
                     {
-                        double RealAngleStep = ((InReal[m * logl]) * (OutReal[i + logl + SHIT / 2]));
+                        double RealTimesReal = ((InReal[m * offset]) * (OutReal[i + offset + ButterflySpan / 2]));
                         /* complex multiplication*/
-                        double ImagAngleStep = ((InImag[m * logl]) * (OutImag[i + logl + SHIT / 2]));
+                        double ImagTimesImag = ((InImag[m * offset]) * (OutImag[i + offset + ButterflySpan / 2]));
                         // This is the same three-multiplication complex product as the twiddle
                         // recurrence.
-                        double PlusAngleStep = ((InReal[m * logl] + InImag[m * logl]) * (OutReal[i + logl + SHIT / 2] + OutImag[i + logl + SHIT / 2]));
-                        double REAL_and_IMAG = RealAngleStep - ImagAngleStep;
-                        double REALplusIMAG = PlusAngleStep - RealAngleStep - ImagAngleStep;
+                        double SumTimesSum = ((InReal[m * offset] + InImag[m * offset]) * (OutReal[i + offset + ButterflySpan / 2] + OutImag[i + offset + ButterflySpan / 2]));
+                        double ProductReal = RealTimesReal - ImagTimesImag;
+                        double ProductImag = SumTimesSum - RealTimesReal - ImagTimesImag;
 
-                        OutReal[i + logl + SHIT / 2] = (OutReal[i + logl]) - REAL_and_IMAG;
-                        OutImag[i + logl + SHIT / 2] = (OutImag[i + logl]) - REALplusIMAG;
-                        OutReal[i + logl] = (OutReal[i + logl]) + REAL_and_IMAG;
-                        OutImag[i + logl] = (OutImag[i + logl]) + REALplusIMAG;
+                        OutReal[i + offset + ButterflySpan / 2] = (OutReal[i + offset]) - ProductReal;
+                        OutImag[i + offset + ButterflySpan / 2] = (OutImag[i + offset]) - ProductImag;
+                        OutReal[i + offset] = (OutReal[i + offset]) + ProductReal;
+                        OutImag[i + offset] = (OutImag[i + offset]) + ProductImag;
                     }
                 }
             }

@@ -519,7 +519,7 @@ namespace iSN71xMRTUUtility
             // and drawn.
             GetPrm();
             clear_all_plot();
-            ConverAR2Docu();
+            ConvertOfflineFile();
         }
     }
 }
