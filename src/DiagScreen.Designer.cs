@@ -23,14 +23,14 @@ namespace iSN71xMRTUUtility
                 if (iRet > 0)
                 {
                     MessageBox.Show("Can't open COM" + System.Convert.ToString(DP.ComPort) + "!", "Error", MessageBoxButtons.OK);
-                    goto End_L1;
+                    goto end;
                 }
                 IsOpenCOM = true;
             }
             else
             {
                 MessageBox.Show("Can't open COM" + System.Convert.ToString(DP.ComPort) + "!", "Error", MessageBoxButtons.OK);
-                goto End_L1;
+                goto end;
             }
            
             if (IsOpenCOM == true)
@@ -106,7 +106,7 @@ namespace iSN71xMRTUUtility
 				}
             }
 
-        End_L1:
+        end:
              if (IsOpenCOM == true)
             {
                 UART.Close_Com(DP.ComPort);

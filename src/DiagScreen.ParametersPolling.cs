@@ -21,7 +21,7 @@ namespace iSN71xMRTUUtility {
             byte i = 0;
             byte j = 0;
             byte k = 0;
-            byte[] RecvReg = new byte[2];
+            byte[] StartReg = new byte[2];
 
             // The index of each label matches ParaType: 0 is acceleration, 1 is velocity, 2 is
             // displacement.
@@ -381,14 +381,14 @@ namespace iSN71xMRTUUtility {
                                     // the high byte is 0 here. It is still split into two bytes
                                     // because the Modbus request carries a 16-bit big-endian
                                     // address.
-                                    RecvReg[0] = Convert.ToByte((11 + axis * 30) >> 8 & 0xFF);
-                                    RecvReg[1] = Convert.ToByte((11 + axis * 30) & 0xFF);
+                                    StartReg[0] = Convert.ToByte((11 + axis * 30) >> 8 & 0xFF);
+                                    StartReg[1] = Convert.ToByte((11 + axis * 30) & 0xFF);
 
                                     cmdLenth = 6;
                                     SendBuf[0] = DP.Address;
                                     SendBuf[1] = 0x04;
-                                    SendBuf[2] = RecvReg[0];
-                                    SendBuf[3] = RecvReg[1];
+                                    SendBuf[2] = StartReg[0];
+                                    SendBuf[3] = StartReg[1];
                                     SendBuf[4] = 0;
                                     SendBuf[5] = 5;
 
@@ -599,13 +599,13 @@ namespace iSN71xMRTUUtility {
                                         // from 20, 160 and 300. For 300 (0x012C) the request bytes
                                         // are 0x01 and 0x2C, so the high byte really does vary
                                         // here.
-                                        RecvReg[0] = Convert.ToByte((20 + axis * 140) >> 8 & 0xFF);
-                                        RecvReg[1] = Convert.ToByte((20 + axis * 140) & 0xFF);
+                                        StartReg[0] = Convert.ToByte((20 + axis * 140) >> 8 & 0xFF);
+                                        StartReg[1] = Convert.ToByte((20 + axis * 140) & 0xFF);
 
                                         SendBuf[0] = DP.Address;
                                         SendBuf[1] = 0x04;
-                                        SendBuf[2] = RecvReg[0];
-                                        SendBuf[3] = RecvReg[1];
+                                        SendBuf[2] = StartReg[0];
+                                        SendBuf[3] = StartReg[1];
                                         SendBuf[4] = 0;
                                         // Nine registers are read, in this order: alarm flag,
                                         // alarm value, acceleration RMS, MAX, P-P and CF, velocity
@@ -1084,13 +1084,13 @@ namespace iSN71xMRTUUtility {
                                 i = 0;
 
                                 cmdLenth = 6;
-                                RecvReg[0] = Convert.ToByte((20 + i * 140) >> 8 & 0xFF);
-                                RecvReg[1] = Convert.ToByte((20 + i * 140) & 0xFF);
+                                StartReg[0] = Convert.ToByte((20 + i * 140) >> 8 & 0xFF);
+                                StartReg[1] = Convert.ToByte((20 + i * 140) & 0xFF);
 
                                 SendBuf[0] = DP.Address;
                                 SendBuf[1] = 0x04;
-                                SendBuf[2] = RecvReg[0];
-                                SendBuf[3] = RecvReg[1];
+                                SendBuf[2] = StartReg[0];
+                                SendBuf[3] = StartReg[1];
                                 SendBuf[4] = 0;
                                 // This is the same nine-register layout as in the multi-axis loop,
                                 // so the offsets below match.

@@ -17,11 +17,11 @@ namespace iSN71xMRTUUtility
         /// </summary>
         private void timerVIBFFTReqCmd_Tick(object sender, EventArgs e)
         {
-            byte mySlaveAddress = 0;
+            byte myAxis = 0;
 
             byte j = 0;
             byte k = 0;
-            byte[] TwoByte = new byte[2];
+            byte[] StartReg = new byte[2];
             double[] myFreqBase = new double[20], myFreqSamp = new double[20];
             double xAxesMin = 0, xAxesEnd = 0, yAxesEnd = 0;
             byte mySpecNumber = 0;
@@ -41,7 +41,7 @@ namespace iSN71xMRTUUtility
                                      tbAmpY_1, tbAmpY_2, tbAmpY_3, tbAmpY_4, tbAmpY_5,
                                      tbAmpZ_1, tbAmpZ_2, tbAmpZ_3, tbAmpZ_4, tbAmpZ_5, };
 
-            Label[] TextBoxUnit = { lbUnitX_1, lbUnitX_2, lbUnitX_3, lbUnitX_4, lbUnitX_5,
+            Label[] LabelUnit = { lbUnitX_1, lbUnitX_2, lbUnitX_3, lbUnitX_4, lbUnitX_5,
                                     lbUnitY_1, lbUnitY_2, lbUnitY_3, lbUnitY_4, lbUnitY_5,
                                     lbUnitZ_1, lbUnitZ_2, lbUnitZ_3, lbUnitZ_4, lbUnitZ_5 };
 
@@ -136,19 +136,19 @@ namespace iSN71xMRTUUtility
                                 // address.
                                 for (byte axis = j; axis < k; axis++)
                                 {
-                                    mySlaveAddress = axis;
+                                    myAxis = axis;
 
                                     // Old-layout start register is 16 + axis * 30, sent high byte
                                     // first. For example, axis 2 gives 76, so the bytes are 0 and
                                     // 76.
-                                    TwoByte[0] = System.Convert.ToByte(((16 + (mySlaveAddress * 30))) >> 8 & 0xff);
-                                    TwoByte[1] = System.Convert.ToByte(((16 + (mySlaveAddress * 30))) & 0xff);
+                                    StartReg[0] = System.Convert.ToByte(((16 + (myAxis * 30))) >> 8 & 0xff);
+                                    StartReg[1] = System.Convert.ToByte(((16 + (myAxis * 30))) & 0xff);
 
                                     cmdLenth = 6;
                                     SendBuf[0] = DP.Address;
                                     SendBuf[1] = rd_input_register;
-                                    SendBuf[2] = TwoByte[0];
-                                    SendBuf[3] = TwoByte[1];
+                                    SendBuf[2] = StartReg[0];
+                                    SendBuf[3] = StartReg[1];
                                     SendBuf[4] = 0;
                                     // The old layout requests 20 registers: 10 frequencies and 10
                                     // amplitudes.
@@ -217,23 +217,23 @@ namespace iSN71xMRTUUtility
                                     // In the old layout the reply holds 10 frequency words from
                                     // byte 3, then 10 amplitude words from byte 23. Frequencies
                                     // are whole hertz with no scaling.
-                                    TextBoxFreq[(mySlaveAddress * 5) + 0].Text = Convert.ToString(System.Convert.ToSingle((RecvBuf[3] << 8) + RecvBuf[4])); //X_Freq_1 
-                                    TextBoxFreq[(mySlaveAddress * 5) + 1].Text = Convert.ToString(System.Convert.ToSingle((RecvBuf[5] << 8) + RecvBuf[6])); //X_Freq_2 
-                                    TextBoxFreq[(mySlaveAddress * 5) + 2].Text = Convert.ToString(System.Convert.ToSingle((RecvBuf[7] << 8) + RecvBuf[8])); //X_Freq_3 
-                                    TextBoxFreq[(mySlaveAddress * 5) + 3].Text = Convert.ToString(System.Convert.ToSingle((RecvBuf[9] << 8) + RecvBuf[10])); //X_Freq_4 
-                                    TextBoxFreq[(mySlaveAddress * 5) + 4].Text = Convert.ToString(System.Convert.ToSingle((RecvBuf[11] << 8) + RecvBuf[12])); //X_Freq_5 
+                                    TextBoxFreq[(myAxis * 5) + 0].Text = Convert.ToString(System.Convert.ToSingle((RecvBuf[3] << 8) + RecvBuf[4])); //X_Freq_1 
+                                    TextBoxFreq[(myAxis * 5) + 1].Text = Convert.ToString(System.Convert.ToSingle((RecvBuf[5] << 8) + RecvBuf[6])); //X_Freq_2 
+                                    TextBoxFreq[(myAxis * 5) + 2].Text = Convert.ToString(System.Convert.ToSingle((RecvBuf[7] << 8) + RecvBuf[8])); //X_Freq_3 
+                                    TextBoxFreq[(myAxis * 5) + 3].Text = Convert.ToString(System.Convert.ToSingle((RecvBuf[9] << 8) + RecvBuf[10])); //X_Freq_4 
+                                    TextBoxFreq[(myAxis * 5) + 4].Text = Convert.ToString(System.Convert.ToSingle((RecvBuf[11] << 8) + RecvBuf[12])); //X_Freq_5 
 
-                                    TextBoxAmp[(mySlaveAddress * 5) + 0].Text = Convert.ToString((RecvBuf[23] << 8) + RecvBuf[24]);  //X_Peak_1 
-                                    TextBoxAmp[(mySlaveAddress * 5) + 1].Text = Convert.ToString((RecvBuf[25] << 8) + RecvBuf[26]);  //X_Peak_2 
-                                    TextBoxAmp[(mySlaveAddress * 5) + 2].Text = Convert.ToString((RecvBuf[27] << 8) + RecvBuf[28]);  //X_Peak_3 
-                                    TextBoxAmp[(mySlaveAddress * 5) + 3].Text = Convert.ToString((RecvBuf[29] << 8) + RecvBuf[30]);  //X_Peak_4 
-                                    TextBoxAmp[(mySlaveAddress * 5) + 4].Text = Convert.ToString((RecvBuf[31] << 8) + RecvBuf[32]);  //X_Peak_5 
+                                    TextBoxAmp[(myAxis * 5) + 0].Text = Convert.ToString((RecvBuf[23] << 8) + RecvBuf[24]);  //X_Peak_1 
+                                    TextBoxAmp[(myAxis * 5) + 1].Text = Convert.ToString((RecvBuf[25] << 8) + RecvBuf[26]);  //X_Peak_2 
+                                    TextBoxAmp[(myAxis * 5) + 2].Text = Convert.ToString((RecvBuf[27] << 8) + RecvBuf[28]);  //X_Peak_3 
+                                    TextBoxAmp[(myAxis * 5) + 3].Text = Convert.ToString((RecvBuf[29] << 8) + RecvBuf[30]);  //X_Peak_4 
+                                    TextBoxAmp[(myAxis * 5) + 4].Text = Convert.ToString((RecvBuf[31] << 8) + RecvBuf[32]);  //X_Peak_5 
 
-                                    TextBoxUnit[(mySlaveAddress * 5) + 0].Text = strunit[SpecType];//X_Unit 
-                                    TextBoxUnit[(mySlaveAddress * 5) + 1].Text = strunit[SpecType];//X_Unit 
-                                    TextBoxUnit[(mySlaveAddress * 5) + 2].Text = strunit[SpecType];//X_Unit 
-                                    TextBoxUnit[(mySlaveAddress * 5) + 3].Text = strunit[SpecType];//X_Unit 
-                                    TextBoxUnit[(mySlaveAddress * 5) + 4].Text = strunit[SpecType];//X_Unit 
+                                    LabelUnit[(myAxis * 5) + 0].Text = strunit[SpecType];//X_Unit 
+                                    LabelUnit[(myAxis * 5) + 1].Text = strunit[SpecType];//X_Unit 
+                                    LabelUnit[(myAxis * 5) + 2].Text = strunit[SpecType];//X_Unit 
+                                    LabelUnit[(myAxis * 5) + 3].Text = strunit[SpecType];//X_Unit 
+                                    LabelUnit[(myAxis * 5) + 4].Text = strunit[SpecType];//X_Unit 
 
                                     Thread.Sleep(10);
 
@@ -289,7 +289,7 @@ namespace iSN71xMRTUUtility
 
                                     xAxesEnd = myFreqBase[mySpecNumber - 1];
 
-                                    switch (mySlaveAddress)
+                                    switch (myAxis)
                                     {
                                         case 0:
                                             // The bar channel and the plot data are cleared before
@@ -325,7 +325,7 @@ namespace iSN71xMRTUUtility
                                             break;
                                     }
 
-                                    switch (mySlaveAddress)
+                                    switch (myAxis)
                                     {
                                         case 0:
                                             plotX.XAxes["X-Axis 1"].Min = xAxesMin;
@@ -388,18 +388,18 @@ namespace iSN71xMRTUUtility
                                 cmdLenth = 6;
                                 for (byte axis = j; axis < k; axis++)
                                 {
-                                    mySlaveAddress = axis;
+                                    myAxis = axis;
 
                                     // New-layout start register is 30 + axis * 140, sent high byte
                                     // first. For example, axis 2 gives 310, so the bytes are 1 and
                                     // 54.
-                                    TwoByte[0] = System.Convert.ToByte(((30) + (mySlaveAddress * 140)) >> 8 & 0xff);
-                                    TwoByte[1] = System.Convert.ToByte(((30) + (mySlaveAddress * 140)) & 0xff);
+                                    StartReg[0] = System.Convert.ToByte(((30) + (myAxis * 140)) >> 8 & 0xff);
+                                    StartReg[1] = System.Convert.ToByte(((30) + (myAxis * 140)) & 0xff);
 
                                     SendBuf[0] = DP.Address;
                                     SendBuf[1] = rd_input_register;
-                                    SendBuf[2] = TwoByte[0];
-                                    SendBuf[3] = TwoByte[1];
+                                    SendBuf[2] = StartReg[0];
+                                    SendBuf[3] = StartReg[1];
                                     SendBuf[4] = 0;
                                     SendBuf[5] = 120;
 
@@ -447,26 +447,26 @@ namespace iSN71xMRTUUtility
                                     // stored in tenths of a hertz. For example, with SpecType 1
                                     // the first frequency is at bytes 83..84, and a raw value of
                                     // 1234 shows as 123.4.
-                                    TextBoxFreq[(mySlaveAddress * 5) + 0].Text = Convert.ToString(((RecvBuf[3 + (SpecType * 80)] << 8) + RecvBuf[(4 + (SpecType * 80))]) / 10.0f);	//X_Freq_1 
-                                    TextBoxFreq[(mySlaveAddress * 5) + 1].Text = Convert.ToString(((RecvBuf[5 + (SpecType * 80)] << 8) + RecvBuf[(6 + (SpecType * 80))]) / 10.0f);	//X_Freq_2 
-                                    TextBoxFreq[(mySlaveAddress * 5) + 2].Text = Convert.ToString(((RecvBuf[7 + (SpecType * 80)] << 8) + RecvBuf[(8 + (SpecType * 80))]) / 10.0f);	//X_Freq_3 
-                                    TextBoxFreq[(mySlaveAddress * 5) + 3].Text = Convert.ToString(((RecvBuf[9 + (SpecType * 80)] << 8) + RecvBuf[(10 + (SpecType * 80))]) / 10.0f);	//X_Freq_4 
-                                    TextBoxFreq[(mySlaveAddress * 5) + 4].Text = Convert.ToString(((RecvBuf[11 + (SpecType * 80)] << 8) + RecvBuf[(12 + (SpecType * 80))]) / 10.0f);	//X_Freq_5 
+                                    TextBoxFreq[(myAxis * 5) + 0].Text = Convert.ToString(((RecvBuf[3 + (SpecType * 80)] << 8) + RecvBuf[(4 + (SpecType * 80))]) / 10.0f);	//X_Freq_1 
+                                    TextBoxFreq[(myAxis * 5) + 1].Text = Convert.ToString(((RecvBuf[5 + (SpecType * 80)] << 8) + RecvBuf[(6 + (SpecType * 80))]) / 10.0f);	//X_Freq_2 
+                                    TextBoxFreq[(myAxis * 5) + 2].Text = Convert.ToString(((RecvBuf[7 + (SpecType * 80)] << 8) + RecvBuf[(8 + (SpecType * 80))]) / 10.0f);	//X_Freq_3 
+                                    TextBoxFreq[(myAxis * 5) + 3].Text = Convert.ToString(((RecvBuf[9 + (SpecType * 80)] << 8) + RecvBuf[(10 + (SpecType * 80))]) / 10.0f);	//X_Freq_4 
+                                    TextBoxFreq[(myAxis * 5) + 4].Text = Convert.ToString(((RecvBuf[11 + (SpecType * 80)] << 8) + RecvBuf[(12 + (SpecType * 80))]) / 10.0f);	//X_Freq_5 
 
                                     // The amplitude words start 40 bytes after the frequency words
                                     // in the same block (3 + 40 = 43). They are shown raw, without
                                     // scaling.
-                                    TextBoxAmp[(mySlaveAddress * 5) + 0].Text = Convert.ToString((RecvBuf[43 + (SpecType * 80)] << 8) + RecvBuf[(44 + (SpecType * 80))]);		//X_Peak_1 
-                                    TextBoxAmp[(mySlaveAddress * 5) + 1].Text = Convert.ToString((RecvBuf[45 + (SpecType * 80)] << 8) + RecvBuf[(46 + (SpecType * 80))]);		//X_Peak_2 
-                                    TextBoxAmp[(mySlaveAddress * 5) + 2].Text = Convert.ToString((RecvBuf[47 + (SpecType * 80)] << 8) + RecvBuf[(48 + (SpecType * 80))]);		//X_Peak_3 
-                                    TextBoxAmp[(mySlaveAddress * 5) + 3].Text = Convert.ToString((RecvBuf[49 + (SpecType * 80)] << 8) + RecvBuf[(50 + (SpecType * 80))]);		//X_Peak_4 
-                                    TextBoxAmp[(mySlaveAddress * 5) + 4].Text = Convert.ToString((RecvBuf[51 + (SpecType * 80)] << 8) + RecvBuf[(52 + (SpecType * 80))]);		//X_Peak_5 
+                                    TextBoxAmp[(myAxis * 5) + 0].Text = Convert.ToString((RecvBuf[43 + (SpecType * 80)] << 8) + RecvBuf[(44 + (SpecType * 80))]);		//X_Peak_1 
+                                    TextBoxAmp[(myAxis * 5) + 1].Text = Convert.ToString((RecvBuf[45 + (SpecType * 80)] << 8) + RecvBuf[(46 + (SpecType * 80))]);		//X_Peak_2 
+                                    TextBoxAmp[(myAxis * 5) + 2].Text = Convert.ToString((RecvBuf[47 + (SpecType * 80)] << 8) + RecvBuf[(48 + (SpecType * 80))]);		//X_Peak_3 
+                                    TextBoxAmp[(myAxis * 5) + 3].Text = Convert.ToString((RecvBuf[49 + (SpecType * 80)] << 8) + RecvBuf[(50 + (SpecType * 80))]);		//X_Peak_4 
+                                    TextBoxAmp[(myAxis * 5) + 4].Text = Convert.ToString((RecvBuf[51 + (SpecType * 80)] << 8) + RecvBuf[(52 + (SpecType * 80))]);		//X_Peak_5 
 
-                                    TextBoxUnit[(mySlaveAddress * 5) + 0].Text = strunit[SpecType];//X_Unit 
-                                    TextBoxUnit[(mySlaveAddress * 5) + 1].Text = strunit[SpecType];//X_Unit 
-                                    TextBoxUnit[(mySlaveAddress * 5) + 2].Text = strunit[SpecType];//X_Unit 
-                                    TextBoxUnit[(mySlaveAddress * 5) + 3].Text = strunit[SpecType];//X_Unit 
-                                    TextBoxUnit[(mySlaveAddress * 5) + 4].Text = strunit[SpecType];//X_Unit 
+                                    LabelUnit[(myAxis * 5) + 0].Text = strunit[SpecType];//X_Unit 
+                                    LabelUnit[(myAxis * 5) + 1].Text = strunit[SpecType];//X_Unit 
+                                    LabelUnit[(myAxis * 5) + 2].Text = strunit[SpecType];//X_Unit 
+                                    LabelUnit[(myAxis * 5) + 3].Text = strunit[SpecType];//X_Unit 
+                                    LabelUnit[(myAxis * 5) + 4].Text = strunit[SpecType];//X_Unit 
 
                                     Thread.Sleep(10);
 
@@ -506,7 +506,7 @@ namespace iSN71xMRTUUtility
 
                                     xAxesEnd = myFreqBase[mySpecNumber - 1];
 
-                                    switch (mySlaveAddress)
+                                    switch (myAxis)
                                     {
                                         case 0:
                                             plotX.Channels.Bar["Channel 2"].Clear();
@@ -539,7 +539,7 @@ namespace iSN71xMRTUUtility
                                             break;
                                     }
 
-                                    switch (mySlaveAddress)
+                                    switch (myAxis)
                                     {
                                         case 0:
                                             plotX.XAxes["X-Axis 1"].Min = xAxesMin;
@@ -581,17 +581,17 @@ namespace iSN71xMRTUUtility
                         else if ((DP.ModuleName == "iSN-701X") || (DP.ModuleName == "iSN-701X-mA"))
                         {
                             cbxSpectrumType.Enabled = true;
-                            mySlaveAddress = 0;
+                            myAxis = 0;
 
                             cmdLenth = 6;
 
-                            TwoByte[0] = System.Convert.ToByte(((30) + (mySlaveAddress * 140)) >> 8 & 0xff);
-                            TwoByte[1] = System.Convert.ToByte(((30) + (mySlaveAddress * 140)) & 0xff);
+                            StartReg[0] = System.Convert.ToByte(((30) + (myAxis * 140)) >> 8 & 0xff);
+                            StartReg[1] = System.Convert.ToByte(((30) + (myAxis * 140)) & 0xff);
 
                             SendBuf[0] = DP.Address;
                             SendBuf[1] = rd_input_register;
-                            SendBuf[2] = TwoByte[0];
-                            SendBuf[3] = TwoByte[1];
+                            SendBuf[2] = StartReg[0];
+                            SendBuf[3] = StartReg[1];
                             SendBuf[4] = 0;
                             SendBuf[5] = 120;
 
@@ -640,23 +640,23 @@ namespace iSN71xMRTUUtility
                                 return;
                             }
 
-                            TextBoxFreq[(mySlaveAddress * 5) + 0].Text = Convert.ToString(((RecvBuf[3 + (SpecType * 80)] << 8) + RecvBuf[(4 + (SpecType * 80))]) / 10.0f);	//X_Freq_1 
-                            TextBoxFreq[(mySlaveAddress * 5) + 1].Text = Convert.ToString(((RecvBuf[5 + (SpecType * 80)] << 8) + RecvBuf[(6 + (SpecType * 80))]) / 10.0f);	//X_Freq_2 
-                            TextBoxFreq[(mySlaveAddress * 5) + 2].Text = Convert.ToString(((RecvBuf[7 + (SpecType * 80)] << 8) + RecvBuf[(8 + (SpecType * 80))]) / 10.0f);	//X_Freq_3 
-                            TextBoxFreq[(mySlaveAddress * 5) + 3].Text = Convert.ToString(((RecvBuf[9 + (SpecType * 80)] << 8) + RecvBuf[(10 + (SpecType * 80))]) / 10.0f);	//X_Freq_4 
-                            TextBoxFreq[(mySlaveAddress * 5) + 4].Text = Convert.ToString(((RecvBuf[11 + (SpecType * 80)] << 8) + RecvBuf[(12 + (SpecType * 80))]) / 10.0f);	//X_Freq_5 
+                            TextBoxFreq[(myAxis * 5) + 0].Text = Convert.ToString(((RecvBuf[3 + (SpecType * 80)] << 8) + RecvBuf[(4 + (SpecType * 80))]) / 10.0f);	//X_Freq_1 
+                            TextBoxFreq[(myAxis * 5) + 1].Text = Convert.ToString(((RecvBuf[5 + (SpecType * 80)] << 8) + RecvBuf[(6 + (SpecType * 80))]) / 10.0f);	//X_Freq_2 
+                            TextBoxFreq[(myAxis * 5) + 2].Text = Convert.ToString(((RecvBuf[7 + (SpecType * 80)] << 8) + RecvBuf[(8 + (SpecType * 80))]) / 10.0f);	//X_Freq_3 
+                            TextBoxFreq[(myAxis * 5) + 3].Text = Convert.ToString(((RecvBuf[9 + (SpecType * 80)] << 8) + RecvBuf[(10 + (SpecType * 80))]) / 10.0f);	//X_Freq_4 
+                            TextBoxFreq[(myAxis * 5) + 4].Text = Convert.ToString(((RecvBuf[11 + (SpecType * 80)] << 8) + RecvBuf[(12 + (SpecType * 80))]) / 10.0f);	//X_Freq_5 
 
-                            TextBoxAmp[(mySlaveAddress * 5) + 0].Text = Convert.ToString((RecvBuf[43 + (SpecType * 80)] << 8) + RecvBuf[(44 + (SpecType * 80))]);		//X_Peak_1 
-                            TextBoxAmp[(mySlaveAddress * 5) + 1].Text = Convert.ToString((RecvBuf[45 + (SpecType * 80)] << 8) + RecvBuf[(46 + (SpecType * 80))]);		//X_Peak_2 
-                            TextBoxAmp[(mySlaveAddress * 5) + 2].Text = Convert.ToString((RecvBuf[47 + (SpecType * 80)] << 8) + RecvBuf[(48 + (SpecType * 80))]);		//X_Peak_3 
-                            TextBoxAmp[(mySlaveAddress * 5) + 3].Text = Convert.ToString((RecvBuf[49 + (SpecType * 80)] << 8) + RecvBuf[(50 + (SpecType * 80))]);		//X_Peak_4 
-                            TextBoxAmp[(mySlaveAddress * 5) + 4].Text = Convert.ToString((RecvBuf[51 + (SpecType * 80)] << 8) + RecvBuf[(52 + (SpecType * 80))]);		//X_Peak_5 
+                            TextBoxAmp[(myAxis * 5) + 0].Text = Convert.ToString((RecvBuf[43 + (SpecType * 80)] << 8) + RecvBuf[(44 + (SpecType * 80))]);		//X_Peak_1 
+                            TextBoxAmp[(myAxis * 5) + 1].Text = Convert.ToString((RecvBuf[45 + (SpecType * 80)] << 8) + RecvBuf[(46 + (SpecType * 80))]);		//X_Peak_2 
+                            TextBoxAmp[(myAxis * 5) + 2].Text = Convert.ToString((RecvBuf[47 + (SpecType * 80)] << 8) + RecvBuf[(48 + (SpecType * 80))]);		//X_Peak_3 
+                            TextBoxAmp[(myAxis * 5) + 3].Text = Convert.ToString((RecvBuf[49 + (SpecType * 80)] << 8) + RecvBuf[(50 + (SpecType * 80))]);		//X_Peak_4 
+                            TextBoxAmp[(myAxis * 5) + 4].Text = Convert.ToString((RecvBuf[51 + (SpecType * 80)] << 8) + RecvBuf[(52 + (SpecType * 80))]);		//X_Peak_5 
 
-                            TextBoxUnit[(mySlaveAddress * 5) + 0].Text = strunit[SpecType];//X_Unit 
-                            TextBoxUnit[(mySlaveAddress * 5) + 1].Text = strunit[SpecType];//X_Unit 
-                            TextBoxUnit[(mySlaveAddress * 5) + 2].Text = strunit[SpecType];//X_Unit 
-                            TextBoxUnit[(mySlaveAddress * 5) + 3].Text = strunit[SpecType];//X_Unit 
-                            TextBoxUnit[(mySlaveAddress * 5) + 4].Text = strunit[SpecType];//X_Unit 
+                            LabelUnit[(myAxis * 5) + 0].Text = strunit[SpecType];//X_Unit 
+                            LabelUnit[(myAxis * 5) + 1].Text = strunit[SpecType];//X_Unit 
+                            LabelUnit[(myAxis * 5) + 2].Text = strunit[SpecType];//X_Unit 
+                            LabelUnit[(myAxis * 5) + 3].Text = strunit[SpecType];//X_Unit 
+                            LabelUnit[(myAxis * 5) + 4].Text = strunit[SpecType];//X_Unit 
 
                             Thread.Sleep(10);
 
@@ -696,7 +696,7 @@ namespace iSN71xMRTUUtility
 
                             xAxesEnd = myFreqBase[mySpecNumber - 1];
 
-                            switch (mySlaveAddress)
+                            switch (myAxis)
                             {
                                 case 0:
                                     plotX.Channels.Bar["Channel 2"].Clear();
@@ -729,7 +729,7 @@ namespace iSN71xMRTUUtility
                                     break;
                             }
 
-                            switch (mySlaveAddress)
+                            switch (myAxis)
                             {
                                 case 0:
                                     plotX.XAxes["X-Axis 1"].Min = xAxesMin;

@@ -148,7 +148,7 @@ namespace iSN71xMRTUUtility
                 {
                     System.Windows.Forms.MessageBox.Show("Set failed !");
                     if (IsOpenCOM) UART.Close_Com(COM.ComPort);
-                    goto L0;
+                    goto end;
                 }
                 else
                 {
@@ -167,14 +167,14 @@ namespace iSN71xMRTUUtility
                         if ((RecvBuf[RxDatalen - 2] != CRC16[0]) || (RecvBuf[RxDatalen - 1] != CRC16[1]))   //檢查CRC16
                         {
                             System.Windows.Forms.MessageBox.Show("Setting configuration is Failed !", "Failed", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
-                            goto L0;
+                            goto end;
                         }
                     }
                     else
                     {
                         System.Windows.Forms.MessageBox.Show("Setting configuration is Failed !", "Failed", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
                         
-                        goto L0;
+                        goto end;
                     }
                 }
 
@@ -237,7 +237,7 @@ namespace iSN71xMRTUUtility
 
 
             // Common exit: the port is closed and IsOpenCOM reset whenever it was opened here.
-            L0:
+            end:
             if (IsOpenCOM)
                 {
                     UART.Close_Com(DP.ComPort);
@@ -359,7 +359,7 @@ namespace iSN71xMRTUUtility
 
                             var UpDwonFilter71x_H = 0;
                             var CBXFilter71x_L = 0;
-                            var FaultTolerance = 0;  
+                            var SRFaultTolerance = 0;  
                             var SRMonitorType_X = 0;
                             var SRMonitorTH_X = 0;
 
@@ -406,9 +406,9 @@ namespace iSN71xMRTUUtility
                                             cbxFilter71x_L.SelectedIndex = 2;
 
                                         // Register 27, 1..255; anything else shows 3.
-                                        FaultTolerance = (RecvBuf[43] << 8) + RecvBuf[44];
-                                        if ((FaultTolerance >= 1) && (FaultTolerance <= 255))
-                                            UpDownFaultTolerance.Value = FaultTolerance;
+                                        SRFaultTolerance = (RecvBuf[43] << 8) + RecvBuf[44];
+                                        if ((SRFaultTolerance >= 1) && (SRFaultTolerance <= 255))
+                                            UpDownFaultTolerance.Value = SRFaultTolerance;
                                         else
                                             UpDownFaultTolerance.Value = 3;
 
@@ -470,7 +470,7 @@ namespace iSN71xMRTUUtility
                             {
                                 // A reply that fails its CRC loads nothing, as for the 711/713.
                                 if ((RecvBuf[RxDatalen - 2] != CRC16[0]) || (RecvBuf[RxDatalen - 1] != CRC16[1]))
-                                    goto L0;
+                                    goto end;
                                 // Register 7: 32 selects index 0. Both 64 and any other value
                                 // select index 1.
                                 SRdataSamplingRate = (RecvBuf[3] << 8) + RecvBuf[4];
@@ -519,9 +519,9 @@ namespace iSN71xMRTUUtility
                                 else
                                     UpDownSetConverFactor.Value = 65535;
 
-                                FaultTolerance = (RecvBuf[43] << 8) + RecvBuf[44];
-                                if ((FaultTolerance >= 1) && (FaultTolerance <= 255))
-                                    UpDownFaultTolerance.Value = FaultTolerance;
+                                SRFaultTolerance = (RecvBuf[43] << 8) + RecvBuf[44];
+                                if ((SRFaultTolerance >= 1) && (SRFaultTolerance <= 255))
+                                    UpDownFaultTolerance.Value = SRFaultTolerance;
                                 else
                                     UpDownFaultTolerance.Value = 3;
 
@@ -564,7 +564,7 @@ namespace iSN71xMRTUUtility
                     }
                 }
 
-                L0:
+                end:
                 if (IsOpenCOM)
                 {
                     UART.Close_Com(DP.ComPort);
@@ -612,11 +612,11 @@ namespace iSN71xMRTUUtility
         private void btnSetBandwidth_Click(object sender, EventArgs e)
         {
 
-            byte register = 0;
+            byte bandwidthIndex = 0;
 
             // The selected index of cbxFilter71x_L is the value written. A -1, meaning no
             // selection, throws in Convert.ToByte.
-            register = Convert.ToByte(cbxFilter71x_L.SelectedIndex);
+            bandwidthIndex = Convert.ToByte(cbxFilter71x_L.SelectedIndex);
 
             // 打開COM Port
             if (UART.Get_Com_Status(DP.ComPort) == 0)//檢查COM Port是否可以開啟
@@ -649,7 +649,7 @@ namespace iSN71xMRTUUtility
                 SendBuf[5] = 1;	//Quantity Of Registers Low
                 SendBuf[6] = Convert.ToByte(SendBuf[5] * 2);    //Byte Counter
                 SendBuf[7] = 0x00;
-                SendBuf[8] = register;
+                SendBuf[8] = bandwidthIndex;
                 CRC16 = BitConverter.GetBytes(mCrc16.Start(SendBuf, 0, cmdLenth));  //將Crc16.Start()計算出來的結果。
                 SendBuf[cmdLenth] = CRC16[0];
                 SendBuf[cmdLenth + 1] = CRC16[1];
@@ -688,7 +688,7 @@ namespace iSN71xMRTUUtility
                     
             }
 
-               L0:
+               end:
             if (IsOpenCOM)
                 {
                     UART.Close_Com(DP.ComPort);
