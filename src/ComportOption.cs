@@ -79,16 +79,15 @@ namespace iSN71xMRTUUtility
 		/// </summary>
 		private int Refresh_COM()
 		{
-			bool flag = false;
+			bool anyPort = false;
 			string[] portNames = SerialPort.GetPortNames();
 			cbxCOM.Items.Clear();
-			string[] array = portNames;
-			foreach (string text in array)
+			foreach (string portName in portNames)
 			{
-				cbxCOM.Items.Add(text);
-				flag = true;
+				cbxCOM.Items.Add(portName);
+				anyPort = true;
 			}
-			if (flag)
+			if (anyPort)
 			{
 				return 1;
 			}
@@ -103,10 +102,10 @@ namespace iSN71xMRTUUtility
 				{
 					// FindStringExact returns the item that is the saved name, or -1 if none is;
 					// a prefix match would take COM10 for COM1.
-					int num = cbxCOM.FindStringExact(COM.strComPort);
-					if (num != -1)
+					int savedIndex = cbxCOM.FindStringExact(COM.strComPort);
+					if (savedIndex != -1)
 					{
-						cbxCOM.SelectedIndex = num;
+						cbxCOM.SelectedIndex = savedIndex;
 					}
 					else
 					{
@@ -165,8 +164,8 @@ namespace iSN71xMRTUUtility
                 COM.strComPort = cbxCOM.Text;
                 // Keeps only the digits, e.g. "COM12" gives 12. A name with no digits, or with a
                 // number above 255, names no port, as an empty box does.
-                string temp1 = Regex.Replace(cbxCOM.Text, "[^0-9]+", "");
-                COM.ComEnable = byte.TryParse(temp1, out COM.ComPort);
+                string digits = Regex.Replace(cbxCOM.Text, "[^0-9]+", "");
+                COM.ComEnable = byte.TryParse(digits, out COM.ComPort);
             }
             else
                 COM.ComEnable = false;

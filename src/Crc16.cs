@@ -5,13 +5,13 @@ namespace iSN71xMRTUUtility
     public class Crc16
     {
         /// <summary>
-        /// Modbus CRC-16: starts at 0xFFFF and uses the reflected polynomial 0xA001. len is an
-        /// exclusive end index, not a count.
+        /// Modbus CRC-16: starts at 0xFFFF and uses the reflected polynomial 0xA001. endIdx is
+        /// exclusive.
         /// </summary>
-        public UInt16 Start(Byte[] datas, Int32 beginIdx, Int32 len)
+        public UInt16 Start(Byte[] datas, Int32 beginIdx, Int32 endIdx)
         {
             UInt16 crc = 0xFFFF;
-            for (Int32 p = beginIdx; p < len; p++)
+            for (Int32 p = beginIdx; p < endIdx; p++)
             {
                 crc = (UInt16)(datas[p] ^ crc);
                 for (Int32 i = 0; i < 8; i++)

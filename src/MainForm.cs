@@ -188,11 +188,11 @@ namespace iSN71xMRTUUtility
         {
             ProcessStartInfo processStartInfo = new ProcessStartInfo(Application.StartupPath + @"\cARP.bat");
 
-            using (Process chmodProcess = new Process())
+            using (Process clearArpProcess = new Process())
             {
-                chmodProcess.StartInfo = processStartInfo;
-                chmodProcess.StartInfo.CreateNoWindow = true;
-                chmodProcess.Start();
+                clearArpProcess.StartInfo = processStartInfo;
+                clearArpProcess.StartInfo.CreateNoWindow = true;
+                clearArpProcess.Start();
             }
         }
 
