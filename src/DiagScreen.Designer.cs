@@ -66,7 +66,7 @@ namespace iSN71xMRTUUtility
 					Thread.Sleep(500);
 					Array.Clear(RecvBuf, 0, 255);
                     RxDatalen = 0x08;
-                    iRet = UART_NET.UART.Receive_Binary(DP.ComPort, RecvBuf, (ushort)(DP.Timeout), (ushort)RxDatalen, ref wT);
+                    iRet = UART.Receive_Binary(DP.ComPort, RecvBuf, (ushort)(DP.Timeout), (ushort)RxDatalen, ref wT);
                     if (iRet == 0)
                     {
                         CRC16 = BitConverter.GetBytes(mCrc16.Start(RecvBuf, 0, RxDatalen - 2));
@@ -183,7 +183,7 @@ namespace iSN71xMRTUUtility
         {
             for (uint i = 0; i < n; i++)
             {
-                Magnitude[i] = (Double)Math.Sqrt(Math.Pow(Real[i], 2) + Math.Pow(Imag[i], 2));
+                Magnitude[i] = Math.Sqrt(Math.Pow(Real[i], 2) + Math.Pow(Imag[i], 2));
             }
         }
 
@@ -191,7 +191,7 @@ namespace iSN71xMRTUUtility
         {
             for (int i = 0; i < Magnitude.Length; i++)
             {
-                DB[i] = (Double)(20 * Math.Log10(Magnitude[i]));
+                DB[i] = 20 * Math.Log10(Magnitude[i]);
             }
         }
 
@@ -200,9 +200,9 @@ namespace iSN71xMRTUUtility
             Double BrSquare;
             for (uint i = 0; i < n; i++)
             {
-                BrSquare = (Double)(Math.Pow(Br[i], 2) + Math.Pow(Bi[i], 2));
-                Or[i] = (Double)((Ar[i] * Br[i] + Ai[i] * Bi[i]) / BrSquare);
-                Oi[i] = (Double)((Ai[i] * Br[i] - Ar[i] * Bi[i]) / BrSquare);
+                BrSquare = Math.Pow(Br[i], 2) + Math.Pow(Bi[i], 2);
+                Or[i] = (Ar[i] * Br[i] + Ai[i] * Bi[i]) / BrSquare;
+                Oi[i] = (Ai[i] * Br[i] - Ar[i] * Bi[i]) / BrSquare;
             }
 
         }

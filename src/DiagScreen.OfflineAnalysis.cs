@@ -80,12 +80,12 @@ namespace iSN71xMRTUUtility
 
             if (DP.ModuleName == "iSN-711-MRTU")
             {
-                for (int i = 0; i < (int)g_datacount; i++)
+                for (int i = 0; i < g_datacount; i++)
                 {
                     plot_Z1.Channels.Trace["Channel 1"].AddXY(i + 1, g_VT_ch[i]);
-                    if (g_VT_ch[i] < (double)min)
+                    if (g_VT_ch[i] < min)
                         min = g_VT_ch[i];
-                    if (g_VT_ch[i] > (double)max)
+                    if (g_VT_ch[i] > max)
                         max = g_VT_ch[i];
                 }
                 plot_Z1.XAxes["X-Axis 1"].Min = 0;
@@ -98,19 +98,19 @@ namespace iSN71xMRTUUtility
 
                 max = -30000.0;
                 min = 30000.0;
-                for (int i = 0; i < (int)g_freqSpan.Length; i++)
+                for (int i = 0; i < g_freqSpan.Length; i++)
                 {
                     // Spectrum points above the selected frequency range are not plotted.
                     if (g_freqSpan[i] > prm_freqrange)
                         break;
                     plot_Z2.Channels.Trace["Channel 1"].AddXY(g_freqSpan[i], g_lmSpectrum[i]);
-                    if (g_lmSpectrum[i] < (double)min)
+                    if (g_lmSpectrum[i] < min)
                         min = g_lmSpectrum[i];
-                    if (g_lmSpectrum[i] > (double)max)
+                    if (g_lmSpectrum[i] > max)
                         max = g_lmSpectrum[i];
                 }
                 plot_Z2.XAxes["X-Axis 1"].Min = 0;
-                plot_Z2.XAxes["X-Axis 1"].Span = (double)(g_freqSpan[g_freqSpan.Length - 1] + 10);
+                plot_Z2.XAxes["X-Axis 1"].Span = g_freqSpan[g_freqSpan.Length - 1] + 10;
                 plot_Z2.XAxes["X-Axis 1"].Title.Visible = true;
                 plot_Z2.YAxes["Y-Axis 1"].Min = min - max;
                 plot_Z2.YAxes["Y-Axis 1"].Span = max + max * 2;
@@ -118,25 +118,25 @@ namespace iSN71xMRTUUtility
 
                 max = -30000.0;
                 min = 30000.0;
-                for (int i = 0; i < (int)d_freqSpan.Length; i++)
+                for (int i = 0; i < d_freqSpan.Length; i++)
                 {
                     if (d_freqSpan[i] > prm_freqrange)
                         break;
                     plot_Z2.Channels.Trace["Channel 2"].AddXY(d_freqSpan[i], d_lmSpectrum[i]);
-                    if (d_lmSpectrum[i] < (double)min)
+                    if (d_lmSpectrum[i] < min)
                         min = d_lmSpectrum[i];
-                    if (d_lmSpectrum[i] > (double)max)
+                    if (d_lmSpectrum[i] > max)
                         max = d_lmSpectrum[i];
                 }
             }
             else
             {
-                for (int i = 0; i < (int)g_datacount; i++)
+                for (int i = 0; i < g_datacount; i++)
                 {
                     plot_X1.Channels.Trace["Channel 1"].AddXY(i + 1, g_VT_ch[i]);
-                    if (g_VT_ch[i] < (double)min)
+                    if (g_VT_ch[i] < min)
                         min = g_VT_ch[i];
-                    if (g_VT_ch[i] > (double)max)
+                    if (g_VT_ch[i] > max)
                         max = g_VT_ch[i];
                 }
 
@@ -150,18 +150,18 @@ namespace iSN71xMRTUUtility
 
                 max = -30000.0;
                 min = 30000.0;
-                for (int i = 0; i < (int)g_freqSpan.Length; i++)
+                for (int i = 0; i < g_freqSpan.Length; i++)
                 {
                     if (g_freqSpan[i] > prm_freqrange)
                         break;
                     plot_X2.Channels.Trace["Channel 1"].AddXY(g_freqSpan[i], g_lmSpectrum[i]);
-                    if (g_lmSpectrum[i] < (double)min)
+                    if (g_lmSpectrum[i] < min)
                         min = g_lmSpectrum[i];
-                    if (g_lmSpectrum[i] > (double)max)
+                    if (g_lmSpectrum[i] > max)
                         max = g_lmSpectrum[i];
                 }
                 plot_X2.XAxes["X-Axis 1"].Min = 0;
-                plot_X2.XAxes["X-Axis 1"].Span = (double)(g_freqSpan[g_freqSpan.Length - 1] + 10);
+                plot_X2.XAxes["X-Axis 1"].Span = g_freqSpan[g_freqSpan.Length - 1] + 10;
                 plot_X2.XAxes["X-Axis 1"].Title.Visible = true;
                 plot_X2.YAxes["Y-Axis 1"].Min = min - max;
                 plot_X2.YAxes["Y-Axis 1"].Span = max + max * 2;
@@ -169,14 +169,14 @@ namespace iSN71xMRTUUtility
 
                 max = -30000.0;
                 min = 30000.0;
-                for (int i = 0; i < (int)d_freqSpan.Length; i++)
+                for (int i = 0; i < d_freqSpan.Length; i++)
                 {
                     if (d_freqSpan[i] > prm_freqrange)
                         break;
                     plot_X2.Channels.Trace["Channel 2"].AddXY(d_freqSpan[i], d_lmSpectrum[i]);
-                    if (d_lmSpectrum[i] < (double)min)
+                    if (d_lmSpectrum[i] < min)
                         min = d_lmSpectrum[i];
-                    if (d_lmSpectrum[i] > (double)max)
+                    if (d_lmSpectrum[i] > max)
                         max = d_lmSpectrum[i];
                 }
             }
@@ -201,9 +201,7 @@ namespace iSN71xMRTUUtility
                 try
                 {
                     barr.Read(buffer_file, 0, (int)myStream.Length);
-                    string filename = offlinefilename;
-
-                    HEXToEU(buffer_file, (int)myStream.Length, filename);
+                    HEXToEU(buffer_file, (int)myStream.Length, offlinefilename);
                 }
                 finally
                 {
@@ -339,7 +337,7 @@ namespace iSN71xMRTUUtility
                     if (prm_unit == 0)
                         g_VT_ch[idx] = g_EU_ch_1[idx];
                     else if (prm_unit == 1)
-                        g_VT_ch[idx] = (double)g_EU_ch_1[idx] / (double)prm_sensitivity;
+                        g_VT_ch[idx] = (double)g_EU_ch_1[idx] / prm_sensitivity;
                     else if(prm_unit == 2)
                     {
                         if (channel_flag != 1)
@@ -518,7 +516,7 @@ namespace iSN71xMRTUUtility
             double vel = 0;
             // This is the bin width in Hz. For example, 2.048 kHz over 4096 points gives 0.5 Hz
             // per bin.
-            double freqbin = (double)(ACQRATE * 1000.0 / point);
+            double freqbin = ACQRATE * 1000.0 / point;
             // This is the number of low bins removed by the high-pass step. For example, a 10 Hz
             // cut at 0.5 Hz per bin gives 20 bins.
             byte prm_filter_prebin = (byte)(prm_freqfilter / freqbin);
@@ -604,7 +602,7 @@ namespace iSN71xMRTUUtility
                     }
                     if (k >= 10 && ODI[j] > maxSpectrumVal && j >= prm_filter_prebin)
                     {
-                        maxSpectrumVal = (double)ODI[j];
+                        maxSpectrumVal = ODI[j];
                         maxfrq = j;
                     }
                 }
@@ -637,7 +635,7 @@ namespace iSN71xMRTUUtility
                 if (i >= prm_filter_prebin)
                 {
                     if (prm_unit_freq == 0)
-                        g_lmSpectrum[i] = (double)(ODI[i] * 2.0 * 9.8070001602172852 / point);
+                        g_lmSpectrum[i] = ODI[i] * 2.0 * 9.8070001602172852 / point;
                     else
                         g_lmSpectrum[i] = IDR[i];
                 }
@@ -703,7 +701,7 @@ namespace iSN71xMRTUUtility
                     }
                     if (k >= 10 && ODI[j] > maxSpectrumVal && j >= prm_filter_prebin)
                     {
-                        maxSpectrumVal = (double)ODI[j];
+                        maxSpectrumVal = ODI[j];
                         maxfrq = j;
                     }
                 }
@@ -732,7 +730,7 @@ namespace iSN71xMRTUUtility
                 if (i >= prm_filter_prebin)
                 {
                     if (prm_unit_freq == 0)
-                        d_lmSpectrum[i] = (double)(ODI[i] * 2.0 * 9801.0 / point);
+                        d_lmSpectrum[i] = ODI[i] * 2.0 * 9801.0 / point;
                     else
                         d_lmSpectrum[i] = IDR[i];
                 }

@@ -23,11 +23,6 @@ namespace iSN71xMRTUUtility {
             byte k = 0;
             byte[] StartReg = new byte[2];
 
-            // The index of each label matches ParaType: 0 is acceleration, 1 is velocity, 2 is
-            // displacement.
-            string[] ParaTypeStr = new string[]{"Acceleration(mg)", "Velocity(μm/s)", "Displacement(μm)"};
-
-
             // The title is captured here so that offline messages can be appended and later
             // removed by restoring this text. A title that already carries the message is not
             // taken, so the message neither piles up nor stays.
@@ -44,7 +39,7 @@ namespace iSN71xMRTUUtility {
                 try {
                     ParaType = cbxParameterType.SelectedIndex;
                     // Any index outside 0 to 2, including -1 when nothing is selected, falls back
-                    // to acceleration. This keeps the ParaTypeStr lookup in range.
+                    // to acceleration. This keeps the drawYtitle lookup in range.
                     if (ParaType < 0 || ParaType>2) {
                         ParaType = 0;
                         cbxParameterType.SelectedIndex = ParaType;
@@ -56,19 +51,19 @@ namespace iSN71xMRTUUtility {
                         plotX_Par.XAxes[0].Span = 60;
                         plotX_Par.XAxes[0].TitleText = "Time(sec)";
                         plotX_Par.XAxes[0].Title.Visible = true;
-                        plotX_Par.YAxes[0].TitleText = ParaTypeStr[ParaType];
+                        plotX_Par.YAxes[0].TitleText = drawYtitle[ParaType];
                         plotX_Par.YAxes[0].Title.Visible = true;
 
                         plotY_Par.XAxes[0].Span = 60;
                         plotY_Par.XAxes[0].TitleText = "Time(sec)";
                         plotY_Par.XAxes[0].Title.Visible = true;
-                        plotY_Par.YAxes[0].TitleText = ParaTypeStr[ParaType];
+                        plotY_Par.YAxes[0].TitleText = drawYtitle[ParaType];
                         plotY_Par.YAxes[0].Title.Visible = true;
 
                         plotZ_Par.XAxes[0].Span = 60;
                         plotZ_Par.XAxes[0].TitleText = "Time(sec)";
                         plotZ_Par.XAxes[0].Title.Visible = true;
-                        plotZ_Par.YAxes[0].TitleText = ParaTypeStr[ParaType];
+                        plotZ_Par.YAxes[0].TitleText = drawYtitle[ParaType];
                         plotZ_Par.YAxes[0].Title.Visible = true;
                     } else if (DP.ModuleName == "iSN-711-MRTU") {
                         // A 711 below firmware 2 uses the X plot. At firmware 2 or later it uses
@@ -77,20 +72,20 @@ namespace iSN71xMRTUUtility {
                             plotX_Par.XAxes[0].Span = 60;
                             plotX_Par.XAxes[0].TitleText = "Time(sec)";
                             plotX_Par.XAxes[0].Title.Visible = true;
-                            plotX_Par.YAxes[0].TitleText = ParaTypeStr[ParaType];
+                            plotX_Par.YAxes[0].TitleText = drawYtitle[ParaType];
                             plotX_Par.YAxes[0].Title.Visible = true;
                         } else {
                             plotZ_Par.XAxes[0].Span = 60;
                             plotZ_Par.XAxes[0].TitleText = "Time(sec)";
                             plotZ_Par.XAxes[0].Title.Visible = true;
-                            plotZ_Par.YAxes[0].TitleText = ParaTypeStr[ParaType];
+                            plotZ_Par.YAxes[0].TitleText = drawYtitle[ParaType];
                             plotZ_Par.YAxes[0].Title.Visible = true;
                         }
                     } else if (DP.ModuleName == "iSN-701X" || DP.ModuleName == "iSN-701X-mA") {
                         plotX_Par.XAxes[0].Span = 60;
                         plotX_Par.XAxes[0].TitleText = "Time(sec)";
                         plotX_Par.XAxes[0].Title.Visible = true;
-                        plotX_Par.YAxes[0].TitleText = ParaTypeStr[ParaType];
+                        plotX_Par.YAxes[0].TitleText = drawYtitle[ParaType];
                         plotX_Par.YAxes[0].Title.Visible = true;
                     }
                 } catch {
@@ -386,7 +381,7 @@ namespace iSN71xMRTUUtility {
 
                                     cmdLenth = 6;
                                     SendBuf[0] = DP.Address;
-                                    SendBuf[1] = 0x04;
+                                    SendBuf[1] = rd_input_register;
                                     SendBuf[2] = StartReg[0];
                                     SendBuf[3] = StartReg[1];
                                     SendBuf[4] = 0;
@@ -412,7 +407,7 @@ namespace iSN71xMRTUUtility {
                                         // bytes. For example, if LenBased is 2, then 5 registers
                                         // give 10 data bytes and a 15-byte reply. The result is
                                         // cast to byte, so it must stay below 256.
-                                        RxDatalen = (byte)((Convert.ToByte(SendBuf[5] * LenBased) + Convert.ToByte(5)));
+                                        RxDatalen = (byte)(Convert.ToByte(SendBuf[5] * LenBased) + 5);
                                         // This branch waits 100 ms after sending before it starts
                                         // to receive. The firmware 2 and later paths receive at
                                         // once.
@@ -530,7 +525,7 @@ namespace iSN71xMRTUUtility {
                                         Thread.Sleep(500);
                                         IsOpenCOM = false;
                                     }
-                                } // for (k = j; k < i; k++)
+                                } // for (k = j; k < i && IsOpenCOM; k++)
                             } else { // (DP.FWVer >= 2)
                                 // The flag is set on every poll at firmware 2 or later, not only
                                 // on the first one.
@@ -603,7 +598,7 @@ namespace iSN71xMRTUUtility {
                                         StartReg[1] = Convert.ToByte((20 + axis * 140) & 0xFF);
 
                                         SendBuf[0] = DP.Address;
-                                        SendBuf[1] = 0x04;
+                                        SendBuf[1] = rd_input_register;
                                         SendBuf[2] = StartReg[0];
                                         SendBuf[3] = StartReg[1];
                                         SendBuf[4] = 0;
@@ -1027,7 +1022,7 @@ namespace iSN71xMRTUUtility {
                                             Thread.Sleep(500);
                                             IsOpenCOM = false;
                                         }
-                                    } // for (k=j; k<i; k++)
+                                    } // for (k = j; k < i && IsOpenCOM; k++)
                                 }
                             }
                         } else if (DP.ModuleName == "iSN-701X" || DP.ModuleName == "iSN-701X-mA") {
@@ -1088,7 +1083,7 @@ namespace iSN71xMRTUUtility {
                                 StartReg[1] = Convert.ToByte((20 + i * 140) & 0xFF);
 
                                 SendBuf[0] = DP.Address;
-                                SendBuf[1] = 0x04;
+                                SendBuf[1] = rd_input_register;
                                 SendBuf[2] = StartReg[0];
                                 SendBuf[3] = StartReg[1];
                                 SendBuf[4] = 0;

@@ -455,7 +455,7 @@ namespace iSN71xMRTUUtility
                             RxRawDatalen = 8202;
                             // A fixed 15000 timeout is used in place of DP.Timeout, because the
                             // large block takes much longer to arrive than a short reply.
-                            iRet = UART.Receive_Binary(DP.ComPort, RecvRawBuf, (UInt16)15000, RxRawDatalen, ref wT);
+                            iRet = UART.Receive_Binary(DP.ComPort, RecvRawBuf, 15000, RxRawDatalen, ref wT);
                             if (iRet == 0)
                             {
                                 CRC16 = BitConverter.GetBytes(mCrc16.Start(RecvRawBuf, 0, (RxRawDatalen - 2)));

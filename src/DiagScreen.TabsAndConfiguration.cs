@@ -341,7 +341,7 @@ namespace iSN71xMRTUUtility
                         System.Array.Clear(RecvBuf, 0, 512);
                         // This read uses a fixed timeout of 100, not DP.Timeout as the write paths
                         // do.
-                        iRet = UART.Receive_Binary(DP.ComPort, RecvBuf, (ushort)100, (ushort)RxDatalen, ref wT);
+                        iRet = UART.Receive_Binary(DP.ComPort, RecvBuf, 100, (ushort)RxDatalen, ref wT);
                         if (iRet == 0)
                         {
                             CRC16 = BitConverter.GetBytes(mCrc16.Start(RecvBuf, 0, RxDatalen - 2));  //將Crc16.Start()計算出來的結果。

@@ -79,16 +79,13 @@ namespace iSN71xMRTUUtility
         /// </summary>
         private int Check_COM()
         {
-            int Result;
             string[] ports = SerialPort.GetPortNames();
             foreach (string port in ports)
             {
-                Result = 1;
-                return Result;
+                return 1;
 
             }
-            Result = 0;
-            return Result;
+            return 0;
         }
 
         private void Form1_Load(object sender, EventArgs e)
@@ -117,7 +114,7 @@ namespace iSN71xMRTUUtility
                 // A DWORD comes back as int, and the cast to Int64 throws. A missing value gives
                 // Int64.MinValue.
                 RegID = (Int64)(Registry.GetValue(keyName, "ID", Int64.MinValue));
-                RegCOM = (Int64)(Registry.GetValue(keyName, "COM", Int64.MinValue)); ;
+                RegCOM = (Int64)(Registry.GetValue(keyName, "COM", Int64.MinValue));
                 RegBaudrate = (Int64)(Registry.GetValue(keyName, "Baudrate", Int64.MinValue));
                 RegFormat = (Int64)(Registry.GetValue(keyName, "Format", Int64.MinValue));
                 RegLastCNT = (Int64)(Registry.GetValue(keyName, "LastCNT", Int64.MinValue));
@@ -589,7 +586,7 @@ namespace iSN71xMRTUUtility
                                     break;
                                 }
 
-                                Array.Clear(RxBuffer, 0, 255);
+                                Array.Clear(RxBuffer, 0, DATA_LENGTH);
                                 // A reply to a read of N registers holds the address, function,
                                 // byte count, 2*N data bytes and 2 CRC bytes. With N = TxBuffer[5]
                                 // = 2 that is 2*2+5 = 9 bytes.
@@ -601,22 +598,22 @@ namespace iSN71xMRTUUtility
                                     // The CRC covers every byte but the last two, here bytes 0 to
                                     // 6, and must equal bytes 7 and 8, low byte first. A reply
                                     // that fails this is skipped as if no module had answered.
-                                    CheckSum = Convert.ToUInt16(mCrc16.Start(RxBuffer, 0, RxIndex - 2));
+                                    CheckSum = mCrc16.Start(RxBuffer, 0, RxIndex - 2);
                                     CRC16Byte = BitConverter.GetBytes(CheckSum);
 
-                                    if (RxBuffer[RxIndex - 2] == (Byte)CRC16Byte[0] && RxBuffer[RxIndex - 1] == (Byte)CRC16Byte[1]) // valid CRC
+                                    if (RxBuffer[RxIndex - 2] == CRC16Byte[0] && RxBuffer[RxIndex - 1] == CRC16Byte[1]) // valid CRC
                                     {
                                         // The first register, bytes 3 and 4, is shown in
                                         // hundredths as the firmware version. Example: 0x00 0x7B
                                         // is 123, shown as "1.23".
-                                        TmpValueFloat = (Byte)(RxBuffer[3]) * 256 + (Byte)(RxBuffer[4]);
+                                        TmpValueFloat = RxBuffer[3] * 256 + RxBuffer[4];
                                         TmpValueFloat = TmpValueFloat / 100;
 
-                                        String AiValueStr = TmpValueFloat.ToString("#0.00");
+                                        String FirmwareVersionStr = TmpValueFloat.ToString("#0.00");
                                         // The second register, bytes 5 and 6, is the product code.
                                         // Example: 0x02 0xC7 is 711. Only the four codes below add
                                         // a row, and any other reply with a valid CRC is ignored.
-                                        CurrentProductCode = (Byte)(RxBuffer[5]) * 256 + (Byte)(RxBuffer[6]);
+                                        CurrentProductCode = RxBuffer[5] * 256 + RxBuffer[6];
                                         if (CurrentProductCode == 711 || CurrentProductCode == 713 || CurrentProductCode == 701 || CurrentProductCode == 702)
                                         {
                                             if (CurrentProductCode == 711)
@@ -643,7 +640,7 @@ namespace iSN71xMRTUUtility
                                             // The values follow the column order added in
                                             // Form1_Load, and the first register's text goes into
                                             // "Firmware Ver.".
-                                            mDataTable.Rows.Add(new object[] { newName, Convert.ToString(k), Convert.ToString(Baudrate), DataFormatVal, Description, AiValueStr });
+                                            mDataTable.Rows.Add(new object[] { newName, Convert.ToString(k), Convert.ToString(Baudrate), DataFormatVal, Description, FirmwareVersionStr });
                                             Application.DoEvents();
                                         }
                                         Application.DoEvents();
@@ -885,8 +882,7 @@ namespace iSN71xMRTUUtility
                     DP.ComPort = COM.ComPort;
                     DP.Timeout = COM.Timeout;
 
-                    string tmpBaudrate = dgvDeviceList.CurrentRow.Cells[2].Value.ToString();
-                    DP.Baudrate = Convert.ToUInt32(tmpBaudrate);
+                    DP.Baudrate = Convert.ToUInt32(dgvDeviceList.CurrentRow.Cells[2].Value.ToString());
 
 
                     string tmpFormat = dgvDeviceList.CurrentRow.Cells[3].Value.ToString();
@@ -926,11 +922,11 @@ namespace iSN71xMRTUUtility
                     // Settings are saved only after the dialog closes. All of them are written as
                     // QWord so Form1_Load can unbox them as Int64. If anything in this try throws,
                     // including a parse of the row, the save is skipped silently.
-                    RegID = (Int64)DP.Address;
-                    RegCOM = (Int64)DP.ComPort;
-                    RegBaudrate = (Int64)DP.Baudrate;
-                    RegFormat = (Int64)DP.DataFormat;
-                    RegTimeout = (Int64)DP.Timeout;
+                    RegID = DP.Address;
+                    RegCOM = DP.ComPort;
+                    RegBaudrate = DP.Baudrate;
+                    RegFormat = DP.DataFormat;
+                    RegTimeout = DP.Timeout;
                     RegLastCNT = 1;
 
                     Registry.SetValue(keyName, "ID", RegID, RegistryValueKind.QWord);
@@ -1190,7 +1186,7 @@ namespace iSN71xMRTUUtility
             {
                 savedKey.Close();
                 RegID = (Int64)(Registry.GetValue(keyName, "ID", Int64.MinValue));
-                RegCOM = (Int64)(Registry.GetValue(keyName, "COM", Int64.MinValue)); ;
+                RegCOM = (Int64)(Registry.GetValue(keyName, "COM", Int64.MinValue));
                 RegBaudrate = (Int64)(Registry.GetValue(keyName, "Baudrate", Int64.MinValue));
                 RegFormat = (Int64)(Registry.GetValue(keyName, "Format", Int64.MinValue));
                 RegLastCNT = (Int64)(Registry.GetValue(keyName, "LastCNT", Int64.MinValue));
