@@ -123,10 +123,10 @@ namespace iSN71xMRTUUtility
             timer1.Enabled = true;
 
             PubFun = new PublicFun();
-            ASCIIEncoding aENCODE = new ASCIIEncoding();
+            ASCIIEncoding asciiEncoding = new ASCIIEncoding();
             mTcpSocketHoster = new TcpSocketHoster(0);
             mTUdpSocketHoster = new TUdpSocketHoster(54321);
-            byte[] sendBytes = aENCODE.GetBytes("LANNOTRA7188E,00\x0D");
+            byte[] sendBytes = asciiEncoding.GetBytes("LANNOTRA7188E,00\x0D");
             mUDPPacketBuffer = new UDPPacketBuffer(sendBytes, "255.255.255.255", 57188);
 
             mDataTable.Columns.Add("Module", typeof(string));
